@@ -1,5 +1,4 @@
 using Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Dto;
-using Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Tables;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -124,9 +124,9 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
             if (Convert.ToDateTime(startTime) > DateTime.Now)
             {
                 TimeSpan s= new TimeSpan(Convert.ToDateTime(startTime).Ticks - DateTime.Now.Ticks);
-                // Milliseconds is only the millisecond part of the span (0–999), not the whole
-                // span in milliseconds.
-                ts = s.Milliseconds;
+                // The whole span in milliseconds, capped so that adding the 100 or 200 ms offset
+                // below cannot overflow the int due time.
+                ts = (int)Math.Min(s.TotalMilliseconds, int.MaxValue - 200);
             }
             // interval is a comma-separated list, for example "1,10,100". Only the values 1, 10,
             // 20 and 100 start a timer, and any other entry is ignored.
@@ -428,7 +428,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                 if (Convert.ToDateTime(endTime) >= DateTime.Now)
                 {
                     TimeSpan s = new TimeSpan(Convert.ToDateTime(endTime).Ticks - DateTime.Now.Ticks);
-                    ts = s.Milliseconds;
+                    ts = (int)Math.Min(s.TotalMilliseconds, int.MaxValue - 200);
 
                 }
                 // The 300,000 ms period (5 minutes) is only a fallback, because the callback
@@ -526,7 +526,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                 if (!isStartNow && Convert.ToDateTime(startTime) >= DateTime.Now)
                 {
                     TimeSpan s = new TimeSpan(Convert.ToDateTime(startTime).Ticks - DateTime.Now.Ticks);
-                    ts = s.Milliseconds;
+                    ts = (int)Math.Min(s.TotalMilliseconds, int.MaxValue - 200);
                 }
 
                 // Fires once an hour. After eight samples, the first taken at the start, the
@@ -568,13 +568,12 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                 if (resultBootFeature.Count == 8)
                 {
                     timerBootFeature.Dispose();
-                    // max starts at "0.0", so it stays 0.0 unless some sample is above zero. min
-                    // treats "0.0" as "unset" and takes the first sample it sees.
+                    // max and min both treat "0.0" as "unset" and take the first sample they see.
                     string max = "0.0";
                     string min = "0.0";
                     foreach (string s in resultBootFeature)
                     {
-                        if ((Convert.ToDouble(s)) > Convert.ToDouble(max)) max = s;
+                        if ((Convert.ToDouble(s)) > Convert.ToDouble(max) || max.Equals("0.0")) max = s;
                         if ((Convert.ToDouble(s)) < Convert.ToDouble(min) || min.Equals("0.0")) min = s;
                     }
                     // Example: samples 5E-11, 2E-11 and 3E-11 give 5E-11 − 2E-11 = 3E-11.
@@ -610,7 +609,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                 if (!isStartNow && Convert.ToDateTime(startTime) > DateTime.Now)
                 {
                     TimeSpan s = new TimeSpan(Convert.ToDateTime(startTime).Ticks - DateTime.Now.Ticks);
-                    ts = s.Milliseconds;
+                    ts = (int)Math.Min(s.TotalMilliseconds, int.MaxValue - 200);
                 }
 
                 // Fires every 12 hours. With 15 samples, the first taken at the start, the data
@@ -817,6 +816,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
         {
             // Clearing the flag here makes later readings count as normal measurements again.
             isUpdate = false;
+            // The caller clears its list right after this call, so the thread works on a copy.
+            result = new List<string>(result);
 
             // The grid and label are updated from this new thread, not from the UI thread.
             new Thread(() =>

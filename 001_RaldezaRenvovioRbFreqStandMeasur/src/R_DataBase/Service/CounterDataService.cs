@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+using Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Model;
+
+namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service
+{
+    /// <summary>
+    /// 计数器检测数据服务
+    /// </summary>
+    interface CounterDataService
+    {
+        long add(long deviceId, string outValue, string value, string sensitivity, String logTime, String detecType);
+
+        int update(long deviceId, string outValue, string value, string sensitivity, DateTime logTime, String detecType);
+
+        int updateById(long id, string outValue, string value, string sensitivity, DateTime logTime, String detecType);
+
+        int delete(long deviceId, string outValue, string logTime);
+
+        List<CounterData> getHistory(long deviceId, string outValue, string type);
+    }
+}

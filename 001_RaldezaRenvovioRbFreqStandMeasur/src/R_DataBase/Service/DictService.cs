@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+using Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Model;
+
+namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service
+{
+    /// <summary>
+    /// 字典及计数器参数服务
+    /// </summary>
+    interface DictService
+    {
+        String getNameByCode(String codeType, String code);
+
+        List<Dict> getTypeListByCodeType(String codeType);
+
+        CounterParam getCounterParam();
+
+        int updateCounterIp(String ip);
+
+        CounterCheckParam getCounterCheckParam();
+
+        int updateCheckParam(CounterCheckParam counterCheckParam);
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+
+namespace Raldeza.Renvovio.RbFreqStandMeasure.VISA.Port
+{
+    /// <summary>
+    /// LAN 端口（计数器）。
+    /// </summary>
+    public class LANPortOperator : PortOperatorBase
+    {
+        /// <summary>
+        /// Accepts only TCPIP resource names ("TCPIP0::192.168.1.5::INSTR"); any other address
+        /// throws ArgumentException, which TCPServiceImpl relies on.
+        /// </summary>
+        public LANPortOperator(string address) : base(address)
+        {
+            if (address == null || !address.StartsWith("TCPIP", StringComparison.OrdinalIgnoreCase))
+                throw new ArgumentException("Not a TCPIP resource name: " + address);
+        }
+    }
+}
