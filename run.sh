@@ -21,24 +21,26 @@ install_missing() {
     fi
 }
 
+# 参数：比对仪替身的读数间隔（秒）
 prepare() {
     install_missing
     service mariadb start >/dev/null
     mysql -uroot < "$APP_SRC/sql/rbfreq.sql"
     mkdir -p "$RUN_DIR/export"
     # 替身：频标比对仪（5路串口）与信号源、计数器
-    LD_PRELOAD="$(bash stubs/comparator/start.sh "$RUN_DIR")"
+    LD_PRELOAD="$(bash stubs/comparator/start.sh "$RUN_DIR" --period "$1")"
     export LD_PRELOAD
     bash stubs/instruments/start.sh "$RUN_DIR"
 }
 
 case "${1:-}" in
     test)
-        prepare
+        # 测试直接触发定时回调，比对仪替身每 0.25 秒给一个读数以缩短测试时间
+        prepare 0.25
         xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test RbFreqStandMeasure.sln --logger "console;verbosity=normal"
         ;;
     start)
-        prepare
+        prepare 1
         dotnet build "$APP_SRC/RbFreqStandMeasure.csproj" -o "$RUN_DIR/app"
         if [ -n "${DISPLAY:-}" ]; then
             mono "$RUN_DIR/app/RbFreqStandMeasure.exe"

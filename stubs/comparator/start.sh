@@ -2,7 +2,8 @@
 # Starts the stand-in for the frequency comparator (频标比对仪) device, written
 # for this project: builds the LD_PRELOAD shim, runs comparator.py in the
 # background and prints the absolute path of libptyshim.so.
-# Usage: bash stubs/comparator/start.sh [dir]   (default dir: /tmp/rbfreq)
+# Usage: bash stubs/comparator/start.sh [dir [comparator.py options, e.g. --period 0.25]]
+#        (default dir: /tmp/rbfreq)
 # Stop:  kill "$(cat <dir>/comparator.pid)"
 set -e
 here="$(cd "$(dirname "$0")" && pwd)"
@@ -25,7 +26,8 @@ if [ -f "$pidfile" ]; then
     rm -f "$pidfile"
 fi
 
-nohup python3 "$here/comparator.py" --dir "$dir" >"$dir/comparator.log" 2>&1 </dev/null &
+shift || true
+nohup python3 "$here/comparator.py" --dir "$dir" "$@" >"$dir/comparator.log" 2>&1 </dev/null &
 echo $! >"$pidfile"
 
 for _ in $(seq 100); do

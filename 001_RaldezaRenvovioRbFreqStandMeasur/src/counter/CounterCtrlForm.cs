@@ -576,14 +576,6 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.counter {
 
         //启动检定
         private void btnStart_Click(object sender, EventArgs e) {
-            //设置表格只读
-            dataGridView_CounterResult.ReadOnly = true;
-            //设置按钮只读
-            isDetecting = true;
-            btn_add.Enabled = false;
-            benDelete.Enabled = false;
-            btn_dropDetecModel.Enabled = false;
-
             string[] id = this.gPIBService.getId();
             if (id != null && id.Length > 0) {
                 this.text_signal.Text = id[0];
@@ -622,7 +614,13 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.counter {
             }
 
 
-            
+            //设置表格只读
+            dataGridView_CounterResult.ReadOnly = true;
+            //设置按钮只读
+            isDetecting = true;
+            btn_add.Enabled = false;
+            benDelete.Enabled = false;
+            btn_dropDetecModel.Enabled = false;
             //禁用按钮
             this.text_devName.ReadOnly = true;
             this.btn_downCounterList.Enabled = false;
@@ -766,6 +764,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.counter {
                 //  保存频率计数器初始化 并存储返回的检测初始化ID
                 long id = counterDetecInitService.addOrUpdate(fre, cyc);
                 dataGridView_CounterResult.Rows[e.RowIndex].Cells[8].Value = id;
+                this.isAdd = false;
             }
             // Every edit, including a rejected-then-restored one that reaches here, writes all
             // rows through counterDataService.add.

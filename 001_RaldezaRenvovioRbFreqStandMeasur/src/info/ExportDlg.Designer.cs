@@ -451,7 +451,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.info
                     sw.WriteLine("测试时间：" + start_time + "，" + end_time);
                     for (int j = 1; j < 8; j++)
                     {
-                        string type = j + "";
+                        string type = (j - 3) + "";
                         if (j == 1)
                         {
                             type = "1-1";

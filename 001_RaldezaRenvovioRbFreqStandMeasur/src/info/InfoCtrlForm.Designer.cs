@@ -101,7 +101,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.info
             this.Controls.Add(this.labelTitle);
             this.Name = "InfoCtrlForm";
             this.Size = new System.Drawing.Size(1024, 654);
-            this.VisibleChanged += new System.EventHandler(this.InfoCtrlForm_VisibleChanged);
+            this.ParentChanged += new System.EventHandler(this.InfoCtrlForm_ParentChanged);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView_devices)).EndInit();
             this.ResumeLayout(false);
 

@@ -22,9 +22,12 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.info
             InitializeComponent();
         }
 
-        private void InfoCtrlForm_VisibleChanged(object sender, EventArgs e)
+        /// <summary>
+        /// 每次被主窗口放入内容面板时重新加载仪器列表
+        /// </summary>
+        private void InfoCtrlForm_ParentChanged(object sender, EventArgs e)
         {
-            if (Visible) LoadDevices();
+            if (Parent != null) LoadDevices();
         }
 
         /// <summary>
@@ -70,7 +73,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.info
             ExportDlg exportDlg = new ExportDlg(Convert.ToInt64(dataGridView_devices.CurrentRow.Cells[0].Value));
             exportDlg.label_devName.Text = dataGridView_devices.CurrentRow.Cells[1].Value.ToString();
             exportDlg.label_devType.Text = dataGridView_devices.CurrentRow.Cells[2].Value.ToString();
-            exportDlg.HideMaskAction += () => { this.HideMask(); };
+            // ExportDlg 的取消、关闭和导出完成都只调用 HideMaskAction，对话框随遮罩一起关闭
+            exportDlg.HideMaskAction += () => { this.HideMask(); exportDlg.Close(); };
             ShowMask();
             exportDlg.StartPosition = FormStartPosition.CenterParent;
             exportDlg.ShowDialog();
