@@ -30,14 +30,15 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.Tests
             return Ui.Call(() => Convert.ToString(grid.Rows[row].Cells[col].Value));
         }
 
+        // 测量在定时器线程上使用共享连接，测试用自己的连接核对数据库，按写入顺序
         private static List<string> Readings(long deviceId, string type)
         {
-            return new DetectionServiceImpl().search(deviceId, type, "2000-01-01 00:00:00", "2100-01-01 00:00:00").Select(d => d.Frequency).ToList();
+            return Ui.Column("SELECT FREQUENCY FROM r_detection WHERE DEVICE_ID = @id AND DETECTION_ITEM = @type ORDER BY ID", "@id", deviceId, "@type", type);
         }
 
-        private static DetectionItem Item(long deviceId)
+        private static string Result(long deviceId, string column)
         {
-            return new DetectionItemServiceImpl().search(deviceId, false).Single();
+            return Ui.Column("SELECT " + column + " FROM r_detection_item WHERE DEVICE_ID = @id", "@id", deviceId).Single();
         }
 
         private static string Status(long deviceId)
@@ -124,8 +125,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.Tests
                 Ui.Find<Button>(dlg, "btnSave").PerformClick();
             });
             Ui.WaitFor(() => !dlg.Visible, 10, "the dialog to close");
-            DetectionItem item = Item(id);
-            Assert.Equal(new[] { "-3", "-1", "-3", "-3", "1" }, new[] { item.Stability, item.Accuracy, item.BootFeature, item.AgeRate, item.Channel });
+            Assert.Equal(new[] { "-3", "-1", "-3", "-3", "1" }, new[] { "STABILITY", "ACCURACY", "BOOT_FEATURE", "AGE_RATE", "CHANNEL" }.Select(c => Result(id, c)));
             Assert.Equal("2/1", Status(id));
             DataGridView channels = Ui.Call(() => Ui.Find<DataGridView>(home, "dataGridView_Channel"));
             Assert.Equal("占用", Cell(channels, 0, 6));
@@ -133,10 +133,10 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.Tests
             Assert.True(Ui.Call(() => Ui.Find<Label>(home, "labelNodata").Visible));
 
             // 准确度：结束时间到达后取三次读数的平均值，全部项目完成后仪器变为已检测
-            Ui.WaitFor(() => Item(id).Accuracy != "-1", 30, "the accuracy result");
+            Ui.WaitFor(() => Result(id, "ACCURACY") != "-1", 30, "the accuracy result");
             List<string> readings = Readings(id, "2");
             Assert.Equal(3, readings.Count);
-            Assert.Equal(readings.Average(r => double.Parse(r)), double.Parse(Item(id).Accuracy), 1e-24);
+            Assert.Equal(readings.Average(r => double.Parse(r)), double.Parse(Result(id, "ACCURACY")), 1e-24);
             Assert.Equal("3/", Status(id));
             Ui.WaitFor(() => Cell(channels, 0, 6) == "空闲", 10, "the channel to be free");
             Ui.Call(() => main.Hide());
@@ -167,7 +167,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.Tests
                 Ui.Find<Button>(dlg, "btnSave").PerformClick();
             });
             Ui.WaitFor(() => !dlg.Visible, 10, "the dialog to close");
-            Assert.Equal("-1", Item(second).BootFeature);
+            Assert.Equal("-1", Result(second, "BOOT_FEATURE"));
             Assert.Equal("2/2", Status(second));
             Assert.Equal("铷钟B", Cell(channels, 1, 1));
             Ui.Call(() => main.Hide());
@@ -207,6 +207,12 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.Tests
             Ui.Call(() => main.Hide());
         }
 
+        /// <summary>Fires a measurement's timer callback, on the window thread since it reloads the channel list.</summary>
+        private static void Fire(DetectionHelper helper, string callback, int times)
+        {
+            for (int i = 0; i < times; i++) Ui.Call(() => Ui.Run(helper, callback, (object)null));
+        }
+
         [Fact]
         public void StabilityWarmUpAndDailyDriftAreComputedFromTheChannelReadings()
         {
@@ -226,27 +232,27 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.Tests
             Ui.WaitFor(() => !dlg.Visible, 10, "the dialog to close");
             DetectionHelper helper = DetectionHelper.detectionHelper;
 
-            for (int i = 0; i < 101; i++) Ui.Run(helper, "exeStability1", (object)null);
+            Fire(helper, "exeStability1", 101);
             List<string> stability = Readings(id, "1-1");
             Assert.Equal(101, stability.Count);
-            Assert.Equal(FreMath.Stable(stability).ToString(), Item(id).Stability1);
-            Assert.Equal("0", Item(id).Stability);
+            Assert.Equal(FreMath.Stable(stability).ToString(), Result(id, "STABILITY_1"));
+            Assert.Equal("0", Result(id, "STABILITY"));
             Assert.Equal(Green, Indicator(home, "pic_stability_1"));
             Assert.Equal(Orange, Indicator(home, "pic_bootFeature_1"));
 
-            for (int i = 0; i < 8; i++) Ui.Run(helper, "exeBootFeature", (object)null);
+            Fire(helper, "exeBootFeature", 8);
             List<double> hourly = Readings(id, "3").Select(double.Parse).ToList();
             Assert.Equal(8, hourly.Count);
-            Assert.Equal((hourly.Max() - hourly.Min()).ToString(), Item(id).BootFeature);
+            Assert.Equal((hourly.Max() - hourly.Min()).ToString(), Result(id, "BOOT_FEATURE"));
             Assert.Equal(Green, Indicator(home, "pic_bootFeature_1"));
             Assert.Equal("2/1", Status(id));
 
-            for (int i = 0; i < 15; i++) Ui.Run(helper, "exeAgeRate", (object)null);
+            Fire(helper, "exeAgeRate", 15);
             List<string> samples = Readings(id, "4");
             Assert.Equal(15, samples.Count);
             double r;
             double slope = FreMath.DriftRate(samples, out r);
-            Assert.Equal(slope + "," + r.ToString().Substring(0, 5), Item(id).AgeRate);
+            Assert.Equal(slope + "," + r.ToString().Substring(0, 5), Result(id, "AGE_RATE"));
             Assert.Equal("3/", Status(id));
             Ui.Call(() => main.Hide());
         }
@@ -344,9 +350,11 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.Tests
             helper.detectionItemId = itemId;
             helper.detecAccuracy(id, SetDevTestDlg.openChannelPort("1"), DateTime.Now.AddSeconds(6).ToString("yyyy-MM-dd HH:mm:ss"), false, false);
             Thread.Sleep(4000);
-            Assert.Equal("-1", Item(id).Accuracy);
+            Assert.Equal("-1", Result(id, "ACCURACY"));
             Assert.Empty(Readings(id, "2"));
-            Ui.WaitFor(() => Item(id).Accuracy != "-1", 20, "the accuracy result");
+            Ui.WaitFor(() => Result(id, "ACCURACY") != "-1", 20, "the accuracy result");
+            Ui.WaitFor(() => Status(id) == "3/", 10, "the device to be tested");
+            Thread.Sleep(1000);
         }
 
         [Fact]

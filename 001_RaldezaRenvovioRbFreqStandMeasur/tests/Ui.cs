@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -139,6 +140,19 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.Tests
             {
                 cmd.ExecuteNonQuery();
             }
+        }
+
+        /// <summary>The values of a column, read on a connection of the test's own.</summary>
+        public static List<string> Column(string sql, params object[] args)
+        {
+            List<string> values = new List<string>();
+            using (MySqlConnection c = DbConnectService.getConnection())
+            using (MySqlCommand cmd = Command(c, sql, args))
+            using (MySqlDataReader reader = cmd.ExecuteReader())
+            {
+                while (reader.Read()) values.Add(reader.IsDBNull(0) ? null : reader.GetString(0));
+            }
+            return values;
         }
 
         public static object Scalar(string sql, params object[] args)
