@@ -49,7 +49,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.Tests
             Ui.Call(() =>
             {
                 DataGridView grid = Ui.Find<DataGridView>(page, "dataGridView_devices");
-                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[1].Value) == "铷钟A").Cells[1];
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[0].Value) == "铷钟A").Cells[0];
             });
             Ui.Post(() => Ui.Find<Button>(page, button).PerformClick());
             return Ui.OpenForm<T>();

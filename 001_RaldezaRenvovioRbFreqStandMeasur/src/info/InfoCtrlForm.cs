@@ -17,6 +17,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.info
 
         private DeviceService deviceService = new DeviceServiceImpl();
 
+        private List<DeviceDto> devices = new List<DeviceDto>();
+
         public InfoCtrlForm()
         {
             InitializeComponent();
@@ -36,31 +38,35 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.info
         public void LoadDevices()
         {
             DataTable table = new DataTable();
-            table.Columns.Add("id", typeof(long));
             table.Columns.Add("仪器名称", typeof(string));
             table.Columns.Add("仪器类型", typeof(string));
             table.Columns.Add("仪器编号", typeof(string));
             table.Columns.Add("联系人", typeof(string));
             table.Columns.Add("送检单位", typeof(string));
             table.Columns.Add("状态", typeof(string));
-            List<DeviceDto> list = deviceService.search("", "", "", "", "", "");
-            if (list != null)
+            devices = deviceService.search("", "", "", "", "", "") ?? new List<DeviceDto>();
+            foreach (DeviceDto dto in devices)
             {
-                foreach (DeviceDto dto in list)
-                {
-                    table.Rows.Add(dto.Id, dto.DevName, dto.DevTypeName, dto.DevCode, dto.CustomerName, dto.CustomerDev, dto.StatusName);
-                }
+                table.Rows.Add(dto.DevName, dto.DevTypeName, dto.DevCode, dto.CustomerName, dto.CustomerDev, dto.StatusName);
             }
             dataGridView_devices.DataSource = table;
-            dataGridView_devices.Columns[0].Visible = false;
+        }
+
+        /// <summary>
+        /// 表格中选中的仪器，没有时为 null
+        /// </summary>
+        private DeviceDto SelectedDevice()
+        {
+            return dataGridView_devices.CurrentRow == null ? null : devices[dataGridView_devices.CurrentRow.Index];
         }
 
         private void btnDetail_Click(object sender, EventArgs e)
         {
-            if (dataGridView_devices.CurrentRow == null) return;
-            DetailDlg detailDlg = new DetailDlg(Convert.ToInt64(dataGridView_devices.CurrentRow.Cells[0].Value));
-            detailDlg.label_devName.Text = dataGridView_devices.CurrentRow.Cells[1].Value.ToString();
-            detailDlg.label_devType.Text = dataGridView_devices.CurrentRow.Cells[2].Value.ToString();
+            DeviceDto dto = SelectedDevice();
+            if (dto == null) return;
+            DetailDlg detailDlg = new DetailDlg(dto.Id);
+            detailDlg.label_devName.Text = dto.DevName;
+            detailDlg.label_devType.Text = dto.DevTypeName;
             detailDlg.HideMaskAction += () => { this.HideMask(); };
             ShowMask();
             detailDlg.StartPosition = FormStartPosition.CenterParent;
@@ -69,10 +75,11 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.info
 
         private void btnExport_Click(object sender, EventArgs e)
         {
-            if (dataGridView_devices.CurrentRow == null) return;
-            ExportDlg exportDlg = new ExportDlg(Convert.ToInt64(dataGridView_devices.CurrentRow.Cells[0].Value));
-            exportDlg.label_devName.Text = dataGridView_devices.CurrentRow.Cells[1].Value.ToString();
-            exportDlg.label_devType.Text = dataGridView_devices.CurrentRow.Cells[2].Value.ToString();
+            DeviceDto dto = SelectedDevice();
+            if (dto == null) return;
+            ExportDlg exportDlg = new ExportDlg(dto.Id);
+            exportDlg.label_devName.Text = dto.DevName;
+            exportDlg.label_devType.Text = dto.DevTypeName;
             // ExportDlg 的取消、关闭和导出完成都只调用 HideMaskAction，对话框随遮罩一起关闭
             exportDlg.HideMaskAction += () => { this.HideMask(); exportDlg.Close(); };
             ShowMask();
