@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Raldeza.Renvovio.RbFreqStandMeasure.info;
 using Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl;
+using Raldeza.Renvovio.RbFreqStandMeasure.tools;
 using Xunit;
 
 namespace Raldeza.Renvovio.RbFreqStandMeasure.Tests
@@ -107,6 +108,35 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.Tests
             string result = new DetectionItemServiceImpl().search(id, false).Single().Accuracy;
             Assert.Equal(shown.Average(double.Parse), double.Parse(result), 1e-24);
             Ui.Call(() => Assert.Equal(result, accuracy.label_result.Text));
+            Ui.Call(() => { dlg.Close(); main.Hide(); });
+        }
+
+        [Fact]
+        public void ReMeasuringAStabilityReplacesAllItsShownReadingsAndTheResult()
+        {
+            Ui.ResetDb();
+            long id = Ui.AddDevice("铷钟A", "RB-001", "1", "3");
+            AddRun(id, "2026-01-01 08:00:00", "2026-01-01 09:00:00", "9E-11", "-3");
+            for (int i = 0; i < 101; i++) AddReading(id, new DateTime(2026, 1, 1, 8, 0, 0).AddSeconds(i).ToString("yyyy-MM-dd HH:mm:ss"), "9E-11", "1-1");
+            MainForm main;
+            DetailDlg dlg = OpenDialog<DetailDlg>(out main, "btnDetail");
+            Assert.Equal(101, Shown(2).Length);
+            // 与“重新检测”按钮相同，只是开始时间在一小时后，由测试直接触发 1 秒的定时回调
+            long itemId = new DetectionItemServiceImpl().search(id, false).Single().Id;
+            DetectionHelper helper = new DetectionHelper();
+            helper.detectionItemId = itemId;
+            Ui.Call(() => DetailDlg.label_redetecting.Visible = true);
+            helper.detecStability(id, DateTime.Now.AddHours(1).ToString("yyyy-MM-dd HH:mm:ss"), "1", home.SetDevTestDlg.openChannelPort("1"), true, true);
+            for (int i = 0; i < 101; i++) Ui.Call(() => Ui.Run(helper, "exeStability1", (object)null));
+            Ui.WaitFor(() => !DetailDlg.label_redetecting.Visible, 30, "the shown readings to be replaced");
+            // 读数由后台线程写入绑定的表格，表格在刷新中会短暂为空
+            Ui.WaitFor(() => Shown(2).Length == 101 && !Shown(2).Contains("9E-11"), 10, "all shown readings to be new");
+            string[] shown = Shown(2);
+            Assert.DoesNotContain("9E-11", shown);
+            Assert.Equal(shown, Ui.Column("SELECT FREQUENCY FROM r_detection WHERE DEVICE_ID = @id ORDER BY ID", "@id", id));
+            string result = Ui.Column("SELECT STABILITY_1 FROM r_detection_item WHERE ID = @id", "@id", itemId).Single();
+            Assert.Equal(FreMath.Stable(shown.ToList()).ToString(), result);
+            Ui.Call(() => Assert.Equal(result, stability.label_result.Text));
             Ui.Call(() => { dlg.Close(); main.Hide(); });
         }
 
