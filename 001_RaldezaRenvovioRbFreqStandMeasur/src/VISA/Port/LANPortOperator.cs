@@ -8,7 +8,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.VISA.Port
     public class LANPortOperator : PortOperatorBase
     {
         /// <summary>
-        /// Accepts only TCPIP resource names ("TCPIP0::192.168.1.5::INSTR"); any other address
+        /// Accepts only TCPIP resource names ("TCPIP0::&lt;host&gt;::INSTR"); any other address
         /// throws ArgumentException, which TCPServiceImpl relies on.
         /// </summary>
         public LANPortOperator(string address) : base(address)
