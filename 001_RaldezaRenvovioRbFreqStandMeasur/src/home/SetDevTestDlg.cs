@@ -95,17 +95,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.home
                 return;
             }
 
-            SerialPort port;
-            try
-            {
-                port = openChannelPort(channelNo);
-            }
-            catch (Exception ex)
-            {
-                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "通道" + channelNo + "串口打开失败：" + ex.Message);
-                MessageBox.Show("通道" + channelNo + "串口打开失败！", "提示");
-                return;
-            }
+            SerialPort port = openChannelPort(channelNo);
+            if (port == null) return;
 
             // 所选项目记为 -1（待检测），未选项目记为 -3（不检测）
             long detectionItemId = detectionItemService.add(deviceId, startTime, endTime,
@@ -126,14 +117,23 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.home
         }
 
         /// <summary>
-        /// 打开通道的串口，配置项 channelN = "串口名 波特率"
+        /// 打开通道的串口，配置项 channelN = "串口名 波特率"；打开失败时记录日志、提示用户并返回 null
         /// </summary>
         internal static SerialPort openChannelPort(string channelNo)
         {
-            string[] setting = ConfigHelper.GetAppConfig("channel" + channelNo).Split(' ');
-            SerialPort port = new SerialPort(setting[0], Convert.ToInt32(setting[1]));
-            port.Open();
-            return port;
+            try
+            {
+                string[] setting = ConfigHelper.GetAppConfig("channel" + channelNo).Split(' ');
+                SerialPort port = new SerialPort(setting[0], Convert.ToInt32(setting[1]));
+                port.Open();
+                return port;
+            }
+            catch (Exception ex)
+            {
+                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "通道" + channelNo + "串口打开失败：" + ex.Message);
+                MessageBox.Show("通道" + channelNo + "串口打开失败！", "提示");
+                return null;
+            }
         }
     }
 }

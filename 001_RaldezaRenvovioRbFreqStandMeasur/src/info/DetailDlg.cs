@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO.Ports;
-using System.Reflection;
 using System.Windows.Forms;
 using Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Model;
 using Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service;
 using Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl;
 using Raldeza.Renvovio.RbFreqStandMeasure.tools;
-using Raldeza.Renvovio.RbFreqStandMeasure.Tools;
 
 namespace Raldeza.Renvovio.RbFreqStandMeasure.info
 {
@@ -102,17 +100,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.info
         {
             DetectionItem item = items[comboBox_run.SelectedIndex];
             string type = typeCodes[comboBox_type.SelectedIndex];
-            SerialPort port;
-            try
-            {
-                port = home.SetDevTestDlg.openChannelPort(item.Channel);
-            }
-            catch (Exception ex)
-            {
-                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "通道" + item.Channel + "串口打开失败：" + ex.Message);
-                MessageBox.Show("通道" + item.Channel + "串口打开失败！", "提示");
-                return;
-            }
+            SerialPort port = home.SetDevTestDlg.openChannelPort(item.Channel);
+            if (port == null) return;
             label_redetecting.Visible = true;
             DetectionHelper detectionHelper = new DetectionHelper();
             detectionHelper.detectionItemId = item.Id;
