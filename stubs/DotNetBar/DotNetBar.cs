@@ -9,18 +9,11 @@ namespace DevComponents.DotNetBar
 {
     public enum eCornerType
     {
-        Inherit,
-        Square,
-        Rounded,
-        Diagonal
+        Rounded
     }
 
     public enum eDotNetBarStyle
     {
-        OfficeXP,
-        Office2003,
-        VS2005,
-        Office2007,
         StyleManagerControlled
     }
 

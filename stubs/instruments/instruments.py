@@ -4,7 +4,7 @@
 # listed in stubs/Visa/visa.conf. The source's output is cabled to the counter's input: both share
 # one state.
 #
-# Usage: instruments.py [SOURCE_PORT [COUNTER_PORT]]   (defaults 56010 and 56011, on 127.0.0.1)
+# Usage: instruments.py   (source on 127.0.0.1:56010, counter on 127.0.0.1:56011)
 #
 # Source:  OUTPUT?            -> 0 or 1 (output starts off)
 #          OUTPUT 1 | OUTPUT 0
@@ -169,8 +169,7 @@ def stop(signum, frame):
 
 
 def main():
-    source_port = int(sys.argv[1]) if len(sys.argv) > 1 else 56010
-    counter_port = int(sys.argv[2]) if len(sys.argv) > 2 else 56011
+    source_port, counter_port = 56010, 56011
     bench = Bench()
     listeners = [listen(source_port), listen(counter_port)]
     signal.signal(signal.SIGTERM, stop)

@@ -2,12 +2,10 @@
 # Stand-in instruments, written for this project: starts instruments.py (signal source and
 # counter on 127.0.0.1) in the background and waits until both ports accept connections.
 #   start.sh [dir]      dir (default /tmp/rbfreq) gets instruments.pid and instruments.log
-#   ports: SOURCE_PORT (default 56010) and COUNTER_PORT (default 56011), as in stubs/Visa/visa.conf
+#   ports: 56010 (source) and 56011 (counter), as in stubs/Visa/visa.conf
 #   stop:  kill "$(cat /tmp/rbfreq/instruments.pid)"
 set -eu
 dir="${1:-/tmp/rbfreq}"
-source_port="${SOURCE_PORT:-56010}"
-counter_port="${COUNTER_PORT:-56011}"
 here="$(cd "$(dirname "$0")" && pwd)"
 mkdir -p "$dir"
 pidfile="$dir/instruments.pid"
@@ -25,12 +23,12 @@ if [ -f "$pidfile" ]; then
     rm -f "$pidfile"
 fi
 
-nohup python3 -u "$here/instruments.py" "$source_port" "$counter_port" >"$dir/instruments.log" 2>&1 </dev/null &
+nohup python3 -u "$here/instruments.py" >"$dir/instruments.log" 2>&1 </dev/null &
 echo $! >"$pidfile"
 
 port_open() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
 for _ in $(seq 100); do
-    if port_open "$source_port" && port_open "$counter_port"; then
+    if port_open 56010 && port_open 56011; then
         echo "instruments running, pid $(cat "$pidfile"), log $dir/instruments.log"
         exit 0
     fi

@@ -74,11 +74,6 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.home
             string startTime = timePicker_startTime.Value.ToString("yyyy-MM-dd HH:mm:ss");
             string endTime = timePicker_endTime.Value.ToString("yyyy-MM-dd HH:mm:ss");
 
-            if (channelNo.Equals(""))
-            {
-                MessageBox.Show("请选择检测通道！", "提示");
-                return;
-            }
             if (!stability && !checkBox_accuracy.Checked && !checkBox_bootFeature.Checked && !checkBox_ageRate.Checked)
             {
                 MessageBox.Show("请选择检测项目！", "提示");

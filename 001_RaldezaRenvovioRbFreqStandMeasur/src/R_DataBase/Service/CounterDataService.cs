@@ -11,10 +11,6 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service
     {
         long add(long deviceId, string outValue, string value, string sensitivity, String logTime, String detecType);
 
-        int update(long deviceId, string outValue, string value, string sensitivity, DateTime logTime, String detecType);
-
-        int updateById(long id, string outValue, string value, string sensitivity, DateTime logTime, String detecType);
-
         int delete(long deviceId, string outValue, string logTime);
 
         List<CounterData> getHistory(long deviceId, string outValue, string type);

@@ -13,8 +13,6 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service
 
         long addOrUpdate(String frequency, String cycle);
 
-        int update(int id, String frequency, String cycle);
-
         int delete(int id);
     }
 }

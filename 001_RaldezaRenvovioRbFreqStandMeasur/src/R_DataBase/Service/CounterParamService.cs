@@ -1,5 +1,3 @@
-using Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Model;
-
 namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service
 {
     /// <summary>
@@ -7,8 +5,5 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service
     /// </summary>
     interface CounterParamService
     {
-        int add(int deviceId, string baudRate, string generatorIp, string signalSourceIp);
-
-        CounterParam getCounterParamByDeviceId(int deviceId);
     }
 }

@@ -12,8 +12,6 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service
         long add(long deviceId, string startTime, string endTime, string stability, string accuracy, string bootFeature, string ageRate, string interval, string channelNo,
                  string stability1, string stability10, string stability20, string stability100);
 
-        int update(long deviceId, string startTime, string endTime, string stability, string accuracy, string bootFeature, string ageRate, string interval, string counterDetec);
-
         int updateDetecStatus(long detectionId, string stability, string accuracy, string bootFeature, string ageRate, string counterDetec,
                               string stability1, string stability10, string stability20, string stability100);
 

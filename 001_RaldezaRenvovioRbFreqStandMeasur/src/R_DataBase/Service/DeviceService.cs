@@ -9,12 +9,6 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service
     /// </summary>
     interface DeviceService
     {
-        long add(String devName, String devCode, String devTypeId, String devModel, String custometDev, String customerName, String channel, String statusId);
-
-        int update(long id, String devName, String devCode, String devTypeId, String devModel, String custometDev, String customerName, String channel, String statusId);
-
-        int delete(long id);
-
         List<DeviceDto> search(String devName, String devCode, String devModel, String suctomerDev, String customerName, String statusId);
 
         List<DeviceDto> getAllCounter();

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Model;
 
 namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service
@@ -11,14 +10,6 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service
     {
         String getNameByCode(String codeType, String code);
 
-        List<Dict> getTypeListByCodeType(String codeType);
-
-        CounterParam getCounterParam();
-
-        int updateCounterIp(String ip);
-
         CounterCheckParam getCounterCheckParam();
-
-        int updateCheckParam(CounterCheckParam counterCheckParam);
     }
 }

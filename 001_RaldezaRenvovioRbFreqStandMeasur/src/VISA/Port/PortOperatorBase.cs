@@ -10,7 +10,6 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.VISA.Port
     {
         private readonly string _address;
         private IMessageBasedSession _session;
-        private int _timeout = 2000;
 
         /// <summary>
         /// The subclass constructor checks that the address is of its kind before calling this.
@@ -21,29 +20,18 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.VISA.Port
         }
 
         /// <summary>
-        /// Read timeout in milliseconds (default 2000). It applies to an open session at once and to
-        /// later opens.
+        /// Read timeout in milliseconds (default 2000), applied when the port is opened.
         /// </summary>
-        public int Timeout
-        {
-            get { return _timeout; }
-            set
-            {
-                _timeout = value;
-                if (_session != null)
-                    _session.TimeoutMilliseconds = value;
-            }
-        }
+        public int Timeout { get; set; } = 2000;
 
         /// <summary>
         /// Opens the VISA session. Throws for an unknown resource or an instrument that does not
-        /// answer. An earlier session of this port is closed first.
+        /// answer.
         /// </summary>
         public void Open()
         {
-            Close();
             _session = GlobalResourceManager.Open(_address);
-            _session.TimeoutMilliseconds = _timeout;
+            _session.TimeoutMilliseconds = Timeout;
         }
 
         /// <summary>
