@@ -130,18 +130,12 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.Tests
             helper.detecStability(id, DateTime.Now.AddHours(1).ToString("yyyy-MM-dd HH:mm:ss"), "1", home.SetDevTestDlg.openChannelPort("1"), true, true);
             for (int i = 0; i < 101; i++) Ui.Call(() => Ui.Run(helper, "exeStability1", (object)null));
             Ui.WaitFor(() => !DetailDlg.label_redetecting.Visible, 30, "the shown readings to be replaced");
-            // 新读数写入数据库；表格由后台线程逐格写入，Mono 下可能丢失个别格，故重新选择项目后从数据库显示
             List<string> stored = Ui.Column("SELECT FREQUENCY FROM r_detection WHERE DEVICE_ID = @id ORDER BY ID", "@id", id);
             Assert.Equal(101, stored.Count);
             Assert.DoesNotContain("9E-11", stored);
             string result = Ui.Column("SELECT STABILITY_1 FROM r_detection_item WHERE ID = @id", "@id", itemId).Single();
             Assert.Equal(FreMath.Stable(stored).ToString(), result);
             Ui.Call(() => Assert.Equal(result, stability.label_result.Text));
-            Ui.Call(() =>
-            {
-                Ui.Find<ComboBox>(dlg, "comboBox_type").SelectedIndex = 1;
-                Ui.Find<ComboBox>(dlg, "comboBox_type").SelectedIndex = 0;
-            });
             Assert.Equal(stored, Shown(2));
             Ui.Call(() => { dlg.Close(); main.Hide(); });
         }

@@ -819,21 +819,26 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
             // The caller clears its list right after this call, so the thread works on a copy.
             result = new List<string>(result);
 
-            // The grid and label are updated from this new thread, not from the UI thread.
+            // The grid and label are updated from this new thread, through the UI thread while the
+            // detail view is open: Mono's controls fail when another thread writes to them.
             new Thread(() =>
             {
-                int i = 0;
-                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "DetailDlg.dataGridView.Rows：" + DetailDlg.dataGridView.Rows);
-                foreach (DataGridViewRow dr in DetailDlg.dataGridView.Rows)
+                MethodInvoker update = () =>
                 {
-                    if (i < result.Count)
+                    int i = 0;
+                    LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "DetailDlg.dataGridView.Rows：" + DetailDlg.dataGridView.Rows);
+                    foreach (DataGridViewRow dr in DetailDlg.dataGridView.Rows)
                     {
-                        dr.Cells[2].Value = result[i].ToString();
-                        detectionService.updateFrequency(Convert.ToInt64(dr.Cells[3].Value), result[i].ToString());
+                        if (i < result.Count)
+                        {
+                            dr.Cells[2].Value = result[i].ToString();
+                            detectionService.updateFrequency(Convert.ToInt64(dr.Cells[3].Value), result[i].ToString());
+                        }
+                        i++;
                     }
-                    i++;
-                }
-                DetailDlg.label_redetecting.Visible = false;
+                    DetailDlg.label_redetecting.Visible = false;
+                };
+                if (DetailDlg.dataGridView.IsHandleCreated) DetailDlg.dataGridView.Invoke(update); else update();
             }).Start();
             
         }
