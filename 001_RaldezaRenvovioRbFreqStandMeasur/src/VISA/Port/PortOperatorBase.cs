@@ -12,7 +12,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.VISA.Port
         private IMessageBasedSession _session;
 
         /// <summary>
-        /// The subclass constructor checks that the address is of its kind before calling this.
+        /// The subclass constructor checks, after this one, that the address is of its kind.
         /// </summary>
         protected PortOperatorBase(string address)
         {
