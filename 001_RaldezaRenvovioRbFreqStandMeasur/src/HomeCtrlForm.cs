@@ -200,6 +200,10 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure
             // The total and the page query use the same filter arguments. They must stay
             // identical, or the page count will not match the rows returned.
             totalCount = deviceService.getTotalCount("", "", "", "", "", "1");
+            // A page left empty, such as the last one once its only device is assigned to a
+            // channel, falls back to the last page that still holds devices.
+            if (currentPage > 1 && (currentPage - 1) * limitCount >= totalCount)
+                currentPage = Math.Max(1, (totalCount + limitCount - 1) / limitCount);
             //分页查找
             List<DeviceDto> dtoList = deviceService.searchPage("", "", "", "", "", "1", currentPage, limitCount);
 
@@ -322,10 +326,11 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure
         private void btnPre_Click(object sender, EventArgs e)
         {
             // Paging reads the current page from the text box, not from currentPage. Text that is
-            // not a number makes Convert.ToInt16 throw.
-            if (Convert.ToInt16(textBoxPage.Text) > 1)
+            // not a number leaves the page as it is.
+            short page;
+            if (short.TryParse(textBoxPage.Text, out page) && page > 1)
             {
-                currentPage = Convert.ToInt16(textBoxPage.Text) - 1;
+                currentPage = page - 1;
                 LoadDevToBeTested();
             }
         }
@@ -338,9 +343,10 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure
         {
             // The next page is only loaded while the shown page is below pageCount, so the last
             // page is never exceeded.
-            if (Convert.ToInt16(textBoxPage.Text) < pageCount)
+            short page;
+            if (short.TryParse(textBoxPage.Text, out page) && page < pageCount)
             {
-                currentPage = Convert.ToInt16(textBoxPage.Text) + 1;
+                currentPage = page + 1;
                 LoadDevToBeTested();
             }
         }

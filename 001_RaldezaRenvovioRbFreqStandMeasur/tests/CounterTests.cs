@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Raldeza.Renvovio.RbFreqStandMeasure.counter;
 using Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Model;
@@ -45,7 +46,12 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.Tests
 
         private static void Start(CounterCtrlForm page)
         {
-            Ui.Call(() => Ui.Find<Button>(page, "btnStart").PerformClick());
+            Ui.Call(() =>
+            {
+                Ui.Find<Button>(page, "btnStart").PerformClick();
+                // 检定进行中不能切换测量模式
+                Assert.False(Ui.Find<Button>(page, "btn_dropDetecModel").Enabled);
+            });
             Ui.WaitFor(() => !CounterCtrlForm.isDetecting && Ui.Find<Button>(page, "btnStart").Enabled, 120, "the run to end");
         }
 
@@ -98,18 +104,20 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.Tests
             Edit(page, 3, "2kHz");
             Ui.WaitFor(() => Column(page, 8)[3] != "-1", 10, "the point to be saved");
             Assert.Equal("500us", Ui.Scalar("SELECT CYCLE FROM r_counter_detec_init WHERE FREQUENCY = '2kHz'"));
-            Assert.Equal(4L, Convert.ToInt64(Ui.Scalar("SELECT COUNT(*) FROM r_counter_data WHERE DEVICE_ID = @id AND DETEC_TYPE = '1'", "@id", id)));
+            // 尚未检定：编辑检测点不保存空的测量结果
+            Assert.Equal(0L, Convert.ToInt64(Ui.Scalar("SELECT COUNT(*) FROM r_counter_data WHERE DEVICE_ID = @id", "@id", id)));
 
             // 缺单位或为 0 的值被拒绝，单元格恢复原值
             foreach (string bad in new[] { "2", "0Hz" })
             {
                 Edit(page, 0, bad);
                 Assert.Equal("请输入正确的带单位的频率值(Hz\\kHz\\MHz\\GHz)", Ui.AnswerMessageBox("OK"));
+                Ui.WaitFor(() => Column(page, 4)[0] == "1kHz", 10, "the old value back");
                 Assert.Equal(new[] { "1kHz", "1MHz", "10MHz", "2kHz" }, Column(page, 4));
             }
             Edit(page, 0, "");
             Assert.Equal("输出频率不能为空，操作失败！", Ui.AnswerMessageBox("OK"));
-            Assert.Equal("1kHz", Column(page, 4)[0]);
+            Ui.WaitFor(() => Column(page, 4)[0] == "1kHz", 10, "the old value back");
 
             Edit(page, 1, "100kHz");
             Ui.WaitFor(() => Convert.ToInt64(Ui.Scalar("SELECT COUNT(*) FROM r_counter_detec_init WHERE FREQUENCY = '100kHz' AND CYCLE = '10us'")) == 1, 10, "the edited point");
@@ -197,6 +205,15 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.Tests
                     });
                     Assert.False(CounterCtrlForm.isDetecting);
                 }
+
+                // 没有信号源：不开始检定
+                File.WriteAllText(conf, "TCPIP0::127.0.0.1::INSTR 127.0.0.1:56011\n");
+                Ui.Call(() =>
+                {
+                    Ui.Find<Button>(page, "btnStart").PerformClick();
+                    Assert.True(Ui.Find<Button>(page, "btnStart").Enabled);
+                });
+                Assert.False(CounterCtrlForm.isDetecting);
             }
             finally
             {
@@ -239,7 +256,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.Tests
             public string read() { return Replies.Count > 0 ? Replies.Dequeue() : ""; }
         }
 
-        private static SensitivityContentParam Sweep(string type, string point, params string[] counterReplies)
+        private static SensitivityContentParam Sweep(string type, string point, string start, params string[] counterReplies)
         {
             ScriptedInstrument source = new ScriptedInstrument();
             source.Replies.Enqueue("1");
@@ -247,7 +264,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.Tests
             foreach (string r in counterReplies) counter.Replies.Enqueue(r);
             CounterCheckParam cp = new CounterCheckParam
             {
-                SoOutDelay = "0", SoEleFrequency = "0.01", SoEleAddValue = "0.01", SoEleAlarm = "0.05",
+                SoOutDelay = "0", SoEleFrequency = start, SoEleAddValue = "0.01", SoEleAlarm = "0.05",
                 FreThreshold1 = "1", FreThreshold2 = "10", CycThreshold1 = "1E-12", CycThreshold2 = "1E-9"
             };
             SensitivityContentParam p = new SensitivityContentParam();
@@ -259,18 +276,23 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.Tests
         [Fact]
         public void TheSweepSkipsEmptyRepliesAndUsesTheThresholdAboveOrBelow80MHzAnd12_5ns()
         {
-            SensitivityContentParam p = Sweep("freq", "1kHz", "", "+1.00000000005E+03");
+            SensitivityContentParam p = Sweep("freq", "1kHz", "0.01", "", "+1.00000000005E+03");
             Assert.Equal("0.02", p.VolTage);
             Assert.Equal("1.00000000005kHz", p.ReFreq);
 
             // 5Hz 的偏差：80MHz 以下门限 1Hz 不满足，以上门限 10Hz 满足
-            Assert.Equal("灵敏度超限", Sweep("freq", "50MHz", "+5.00000050000E+07", "+5.00000050000E+07", "+5.00000050000E+07", "+5.00000050000E+07").VolTage);
-            Assert.Equal("0.01", Sweep("freq", "100MHz", "+1.00000005000E+08").VolTage);
+            Assert.Equal("灵敏度超限", Sweep("freq", "50MHz", "0.01", "+5.00000050000E+07", "+5.00000050000E+07", "+5.00000050000E+07", "+5.00000050000E+07").VolTage);
+            Assert.Equal("0.01", Sweep("freq", "100MHz", "0.01", "+1.00000005000E+08").VolTage);
             // 5ps 的偏差：12.5ns 以下门限 1ps 不满足，以上门限 1ns 满足
-            Assert.Equal("灵敏度超限", Sweep("period", "10ns", "+1.00050000000E-08", "+1.00050000000E-08", "+1.00050000000E-08", "+1.00050000000E-08").VolTage);
-            SensitivityContentParam q = Sweep("period", "20ns", "+2.00050000000E-08");
+            Assert.Equal("灵敏度超限", Sweep("period", "10ns", "0.01", "+1.00050000000E-08", "+1.00050000000E-08", "+1.00050000000E-08", "+1.00050000000E-08").VolTage);
+            SensitivityContentParam q = Sweep("period", "20ns", "0.01", "+2.00050000000E-08");
             Assert.Equal("0.01", q.VolTage);
             Assert.Equal("20.005ns", q.RePeriod);
+
+            // 起始电平为 0：从 0 起逐级提高，到告警电平仍无读数时结束
+            Task<SensitivityContentParam> fromZero = Task.Run(() => Sweep("freq", "1kHz", "0"));
+            Assert.True(fromZero.Wait(10000), "the sweep from 0 did not end");
+            Assert.Equal("灵敏度超限", fromZero.Result.VolTage);
         }
 
         [Fact]

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.IO.Ports;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Raldeza.Renvovio.RbFreqStandMeasure.home;
 using Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Model;
@@ -252,7 +253,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.Tests
             Assert.Equal(15, samples.Count);
             double r;
             double slope = FreMath.DriftRate(samples, out r);
-            Assert.Equal(slope + "," + r.ToString().Substring(0, 5), Result(id, "AGE_RATE"));
+            Assert.Equal(slope + "," + r.ToString("F10").Substring(0, 5), Result(id, "AGE_RATE"));
             Assert.Equal("3/", Status(id));
             Ui.Call(() => main.Hide());
         }
@@ -292,18 +293,10 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.Tests
 
             // deviceType 不为 "1"：取以空格分隔、含 "E" 的字段
             string link = "/tmp/rbfreq/ttyTEST";
-            string script = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "rbfreq-line.py");
-            System.IO.File.WriteAllText(script,
-                "import os, sys, time, tty\n" +
-                "m, s = os.openpty()\n" +
-                "tty.setraw(s)\n" +
-                "if os.path.lexists(sys.argv[1]): os.unlink(sys.argv[1])\n" +
-                "os.symlink(os.ttyname(s), sys.argv[1])\n" +
+            Process feeder = StartLine(link, "rbfreq-line",
                 "for i in range(60):\n" +
                 "    os.write(m, b'2026-12-13 12:00:00 +1.2345E-11 ok')\n" +
                 "    time.sleep(0.25)\n");
-            System.IO.File.Delete(link);
-            Process feeder = Process.Start(new ProcessStartInfo("python3", script + " " + link) { UseShellExecute = false });
             string config = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "rbfreq-devicetype2.config");
             System.IO.File.WriteAllText(config, System.IO.File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile)
                 .Replace("key=\"deviceType\" value=\"1\"", "key=\"deviceType\" value=\"2\""));
@@ -311,7 +304,6 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.Tests
                 new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
             try
             {
-                Ui.WaitFor(() => System.IO.File.Exists(link), 10, "the test line");
                 DeviceType2Reader reader = (DeviceType2Reader)domain.CreateInstanceAndUnwrap(typeof(DeviceType2Reader).Assembly.FullName, typeof(DeviceType2Reader).FullName);
                 Assert.Equal("+1.2345E-11", reader.Read(link));
             }
@@ -320,6 +312,70 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.Tests
                 AppDomain.Unload(domain);
                 if (!feeder.HasExited) feeder.Kill();
             }
+        }
+
+        /// <summary>Serves a comparator line on a pseudo-terminal linked at link; loop is the Python that writes to its master end m.</summary>
+        private static Process StartLine(string link, string name, string loop)
+        {
+            string script = System.IO.Path.Combine(System.IO.Path.GetTempPath(), name + ".py");
+            System.IO.File.WriteAllText(script,
+                "import os, sys, time, tty\n" +
+                "m, s = os.openpty()\n" +
+                "tty.setraw(s)\n" +
+                "if os.path.lexists(sys.argv[1]): os.unlink(sys.argv[1])\n" +
+                "os.symlink(os.ttyname(s), sys.argv[1])\n" + loop);
+            System.IO.File.Delete(link);
+            Process feeder = Process.Start(new ProcessStartInfo("python3", script + " " + link) { UseShellExecute = false });
+            Ui.WaitFor(() => System.IO.File.Exists(link), 10, "the test line");
+            return feeder;
+        }
+
+        [Fact]
+        public void ASampleIsTheMeanOfTheReadingsTakenBeforeTheComparatorStopsAnswering()
+        {
+            Ui.ResetDb();
+            long id = Ui.AddDevice("铷钟A", "RB-001", "1", "2");
+            long itemId = new DetectionItemServiceImpl().add(id, "2026-01-01 08:00:00", "2100-01-01 08:00:00", "-3", "-1", "-1", "-1", "", "1", "-3", "-3", "-3", "-3");
+            DetectionHelper helper = new DetectionHelper();
+            helper.detectionItemId = itemId;
+            string later = DateTime.Now.AddDays(1).ToString("yyyy-MM-dd HH:mm:ss");
+            // 比对仪每次只回答一个读数 "$10000000 .0003000"（相对偏差 3E-11），随后串口断开
+            string link = "/tmp/rbfreq/ttyONCE";
+            Process feeder = StartLine(link, "rbfreq-once",
+                "for i in range(600):\n" +
+                "    if os.path.exists(sys.argv[1] + '.send'):\n" +
+                "        os.unlink(sys.argv[1] + '.send')\n" +
+                "        os.write(m, b'$10000000 .0003000')\n" +
+                "    time.sleep(0.1)\n");
+            try
+            {
+                foreach (string item in new[] { "2", "3", "4" })
+                {
+                    SerialPort port = new SerialPort(link, 115200);
+                    port.Open();
+                    if (item == "2") helper.detecAccuracy(id, port, later, false, false);
+                    if (item == "3") helper.detecBootFeature(id, later, port, false);
+                    if (item == "4") helper.detecAgeRate(id, later, port, false);
+                    string callback = item == "2" ? "exeAccuracy" : item == "3" ? "exeBootFeature" : "exeAgeRate";
+                    Task run = Task.Run(() => Ui.Call(() => Ui.Run(helper, callback, (object)null)));
+                    System.IO.File.WriteAllText(link + ".send", "");
+                    Thread.Sleep(1500);
+                    port.Close();
+                    run.Wait();
+                    Assert.InRange(double.Parse(Readings(id, item).Single()), 2.9e-11, 3.1e-11);
+                }
+                Assert.InRange(double.Parse(Result(id, "ACCURACY")), 2.9e-11, 3.1e-11);
+                // 开机特性、日老化率尚无结果：准确度完成后仪器仍在检测中
+                Assert.Equal("2/1", Status(id));
+            }
+            finally
+            {
+                if (!feeder.HasExited) feeder.Kill();
+            }
+
+            // 只有计数器检测结果时也写入
+            Assert.Equal(0, new DetectionItemServiceImpl().updateDetecStatus(itemId, "", "", "", "", "1E-3", "", "", "", ""));
+            Assert.Equal("1E-3", Result(id, "COUNTER_DETEC"));
         }
 
         /// <summary>Reads a line in another application domain, whose configuration file sets deviceType to 2.</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Ports;
 using System.Linq;
 using System.Windows.Forms;
 using Raldeza.Renvovio.RbFreqStandMeasure.info;
@@ -109,6 +110,16 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.Tests
             string result = new DetectionItemServiceImpl().search(id, false).Single().Accuracy;
             Assert.Equal(shown.Average(double.Parse), double.Parse(result), 1e-24);
             Ui.Call(() => Assert.Equal(result, accuracy.label_result.Text));
+
+            // 比对仪没有回答（串口已断开）：显示和保存的读数不变
+            Ui.Call(() =>
+            {
+                Ui.Find<Button>(dlg, "btn_reDetec").PerformClick();
+                Ui.Field<SerialPort>(DetectionHelper.detectionHelper, "portAccuracy").Close();
+            });
+            Ui.WaitFor(() => !DetailDlg.label_redetecting.Visible, 30, "the second re-measurement");
+            Assert.Equal(shown, Shown(2));
+            Assert.Equal(shown, new DetectionServiceImpl().search(id, "2", "2026-01-01 08:00:00", "2026-01-01 09:00:00").Select(d => d.Frequency));
             Ui.Call(() => { dlg.Close(); main.Hide(); });
         }
 

@@ -220,7 +220,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                                 detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", res, "", "", "");
                                 updateView(resultStability1);
                                 
-                                stability.label_result.Text = res;
+                                showResult(stability.label_result, res);
 
                                
                                 resultStability1.Clear();
@@ -244,67 +244,74 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
         private void exeStability10(object State)
         {
 
-            lock (obj)
+            try
             {
+                lock (obj)
+                {
                
-                string result = "";
-                string fre = getFrequencyData(portStability);
-                if (!fre.Equals(""))
-                {
-                    resultStability10.Add(fre);
-                    if (!isUpdate)
-                        detectionService.add(devIdStability, fre, "1-10");
-                }
-                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "稳定度10s  fre=" + fre);
-                if (!isUpdate)
-                {
-                    if (resultStability10.Count == 101)
+                    string result = "";
+                    string fre = getFrequencyData(portStability);
+                    if (!fre.Equals(""))
                     {
-                        timerStability10.Dispose();
-                        result = FreMath.Stable(resultStability10) + "";
-                        LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "10s稳定度检测结果：" + result);
-                        detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", result, "", "");
-
-
-                        DetectionItem di = detectionItemService.searchById(detectionItemId);
-                        if (di != null)
+                        resultStability10.Add(fre);
+                        if (!isUpdate)
+                            detectionService.add(devIdStability, fre, "1-10");
+                    }
+                    LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "稳定度10s  fre=" + fre);
+                    if (!isUpdate)
+                    {
+                        if (resultStability10.Count == 101)
                         {
-                            if (!di.Stability1.Equals("-1")
-                            && !di.Stability10.Equals("-1")
-                            && !di.Stability20.Equals("-1")
-                            && !di.Stability100.Equals("-1"))
-                            {
-                                detectionItemService.updateDetecStatus(detectionItemId, "0", "", "", "", "", "", "", "", "");
-                            }
+                            timerStability10.Dispose();
+                            result = FreMath.Stable(resultStability10) + "";
+                            LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "10s稳定度检测结果：" + result);
+                            detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", result, "", "");
 
-                            di = detectionItemService.searchById(detectionItemId);
-                            if (!di.Stability.Equals("-1")
-                             && !di.Accuracy.Equals("-1")
-                             && !di.AgeRate.Equals("-1")
-                             && !di.BootFeature.Equals("-1"))
-                            {
-                                deviceService.updateStatus(devIdStability, "3", "");
-                                portStability.Close();
-                            }
 
-                            HomeCtrlForm.homeCtrlForm.LoadChannelStatus();
+                            DetectionItem di = detectionItemService.searchById(detectionItemId);
+                            if (di != null)
+                            {
+                                if (!di.Stability1.Equals("-1")
+                                && !di.Stability10.Equals("-1")
+                                && !di.Stability20.Equals("-1")
+                                && !di.Stability100.Equals("-1"))
+                                {
+                                    detectionItemService.updateDetecStatus(detectionItemId, "0", "", "", "", "", "", "", "", "");
+                                }
+
+                                di = detectionItemService.searchById(detectionItemId);
+                                if (!di.Stability.Equals("-1")
+                                 && !di.Accuracy.Equals("-1")
+                                 && !di.AgeRate.Equals("-1")
+                                 && !di.BootFeature.Equals("-1"))
+                                {
+                                    deviceService.updateStatus(devIdStability, "3", "");
+                                    portStability.Close();
+                                }
+
+                                HomeCtrlForm.homeCtrlForm.LoadChannelStatus();
+                            }
                         }
                     }
-                }
-                else
-                {
-                    if (resultStability10.Count == 101)
+                    else
                     {
-                        timerStability10.Dispose();
-                        string res = FreMath.Stable(resultStability10) + "";
+                        if (resultStability10.Count == 101)
+                        {
+                            timerStability10.Dispose();
+                            string res = FreMath.Stable(resultStability10) + "";
 
-                        detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", res, "", "");
-                        updateView(resultStability10);
-                        stability.label_result.Text = res;
+                            detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", res, "", "");
+                            updateView(resultStability10);
+                            showResult(stability.label_result, res);
+                        }
+
                     }
 
                 }
-
+            }
+            catch (Exception e)
+            {
+                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "稳定度检测错误：" + e.Message);
             }
         }
         /// <summary>
@@ -313,71 +320,78 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
         private void exeStability20(object State)
         {
 
-            lock (obj)
+            try
             {
+                lock (obj)
+                {
                 
-                string result = "";
-                string fre = getFrequencyData(portStability);
-                if (!fre.Equals(""))
-                {
-                    resultStability20.Add(fre);
+                    string result = "";
+                    string fre = getFrequencyData(portStability);
+                    if (!fre.Equals(""))
+                    {
+                        resultStability20.Add(fre);
+                        if (!isUpdate)
+                            detectionService.add(devIdStability, fre, "1-20");
+                    }
+
                     if (!isUpdate)
-                        detectionService.add(devIdStability, fre, "1-20");
-                }
-
-                if (!isUpdate)
-                {
-                    if (resultStability20.Count == 101)
                     {
-                        timerStability20.Dispose();
-                        result = FreMath.Stable(resultStability20) + "";
-                        LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "20s稳定度检测结果：" + result);
-                        detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", "", result, "");
-
-
-                        DetectionItem di = detectionItemService.searchById(detectionItemId);
-                        if (di != null)
+                        if (resultStability20.Count == 101)
                         {
-                            if (!di.Stability1.Equals("-1")
-                            && !di.Stability10.Equals("-1")
-                            && !di.Stability20.Equals("-1")
-                            && !di.Stability100.Equals("-1"))
-                            {
-                                detectionItemService.updateDetecStatus(detectionItemId, "0", "", "", "", "", "", "", "", "");
-                            }
+                            timerStability20.Dispose();
+                            result = FreMath.Stable(resultStability20) + "";
+                            LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "20s稳定度检测结果：" + result);
+                            detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", "", result, "");
 
-                            di = detectionItemService.searchById(detectionItemId);
-                            if (!di.Stability.Equals("-1")
-                             && !di.Accuracy.Equals("-1")
-                             && !di.AgeRate.Equals("-1")
-                             && !di.BootFeature.Equals("-1"))
-                            {
-                                deviceService.updateStatus(devIdStability, "3", "");
-                                portStability.Close();
-                            }
-                            HomeCtrlForm.homeCtrlForm.LoadChannelStatus();
 
+                            DetectionItem di = detectionItemService.searchById(detectionItemId);
+                            if (di != null)
+                            {
+                                if (!di.Stability1.Equals("-1")
+                                && !di.Stability10.Equals("-1")
+                                && !di.Stability20.Equals("-1")
+                                && !di.Stability100.Equals("-1"))
+                                {
+                                    detectionItemService.updateDetecStatus(detectionItemId, "0", "", "", "", "", "", "", "", "");
+                                }
+
+                                di = detectionItemService.searchById(detectionItemId);
+                                if (!di.Stability.Equals("-1")
+                                 && !di.Accuracy.Equals("-1")
+                                 && !di.AgeRate.Equals("-1")
+                                 && !di.BootFeature.Equals("-1"))
+                                {
+                                    deviceService.updateStatus(devIdStability, "3", "");
+                                    portStability.Close();
+                                }
+                                HomeCtrlForm.homeCtrlForm.LoadChannelStatus();
+
+                            }
+                            resultStability20.Clear();
                         }
-                        resultStability20.Clear();
                     }
-                }
-                else
-                {
-                    if (resultStability20.Count == 101)
+                    else
                     {
-                        timerStability20.Dispose();
-                        string res = FreMath.Stable(resultStability20) + "";
+                        if (resultStability20.Count == 101)
+                        {
+                            timerStability20.Dispose();
+                            string res = FreMath.Stable(resultStability20) + "";
 
-                        detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", "", res, "");
-                        updateView(resultStability20);
-                        stability.label_result.Text = res;
+                            detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", "", res, "");
+                            updateView(resultStability20);
+                            showResult(stability.label_result, res);
 
 
-                        resultStability20.Clear();
+                            resultStability20.Clear();
+                        }
+
                     }
 
                 }
-
+            }
+            catch (Exception e)
+            {
+                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "稳定度检测错误：" + e.Message);
             }
         }
         /// <summary>
@@ -387,69 +401,76 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
         private void exeStability100(object State)
         {
 
-            lock (obj)
+            try
             {
-                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "开始检测稳定度");
-                string result = "";
-                string fre = getFrequencyData(portStability);
-                if (!fre.Equals(""))
+                lock (obj)
                 {
-                    resultStability100.Add(fre);
+                    LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "开始检测稳定度");
+                    string result = "";
+                    string fre = getFrequencyData(portStability);
+                    if (!fre.Equals(""))
+                    {
+                        resultStability100.Add(fre);
+                        if (!isUpdate)
+                            detectionService.add(devIdStability, fre, "1-100");
+                    }
                     if (!isUpdate)
-                        detectionService.add(devIdStability, fre, "1-100");
-                }
-                if (!isUpdate)
-                {
-                    if (resultStability100.Count == 101)
                     {
-                        timerStability100.Dispose();
-                        result = FreMath.Stable(resultStability100) + "";
-                        LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "100s稳定度检测结果：" + result);
-                        detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", "", "", result);
-
-                        DetectionItem di = detectionItemService.searchById(detectionItemId);
-                        if (di != null)
+                        if (resultStability100.Count == 101)
                         {
-                            if (!di.Stability1.Equals("-1")
-                            && !di.Stability10.Equals("-1")
-                            && !di.Stability20.Equals("-1")
-                            && !di.Stability100.Equals("-1"))
-                            {
-                                detectionItemService.updateDetecStatus(detectionItemId, "0", "", "", "", "", "", "", "", "");
-                            }
+                            timerStability100.Dispose();
+                            result = FreMath.Stable(resultStability100) + "";
+                            LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "100s稳定度检测结果：" + result);
+                            detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", "", "", result);
 
-                            di = detectionItemService.searchById(detectionItemId);
-                            if (!di.Stability.Equals("-1")
-                             && !di.Accuracy.Equals("-1")
-                             && !di.AgeRate.Equals("-1")
-                             && !di.BootFeature.Equals("-1"))
+                            DetectionItem di = detectionItemService.searchById(detectionItemId);
+                            if (di != null)
                             {
-                                deviceService.updateStatus(devIdStability, "3", "");
-                                portStability.Close();
-                            }
-                            HomeCtrlForm.homeCtrlForm.LoadChannelStatus();
+                                if (!di.Stability1.Equals("-1")
+                                && !di.Stability10.Equals("-1")
+                                && !di.Stability20.Equals("-1")
+                                && !di.Stability100.Equals("-1"))
+                                {
+                                    detectionItemService.updateDetecStatus(detectionItemId, "0", "", "", "", "", "", "", "", "");
+                                }
 
+                                di = detectionItemService.searchById(detectionItemId);
+                                if (!di.Stability.Equals("-1")
+                                 && !di.Accuracy.Equals("-1")
+                                 && !di.AgeRate.Equals("-1")
+                                 && !di.BootFeature.Equals("-1"))
+                                {
+                                    deviceService.updateStatus(devIdStability, "3", "");
+                                    portStability.Close();
+                                }
+                                HomeCtrlForm.homeCtrlForm.LoadChannelStatus();
+
+                            }
+                            resultStability100.Clear();
                         }
-                        resultStability100.Clear();
                     }
-                }
-                else
-                {
-
-                    if (resultStability100.Count == 101)
+                    else
                     {
-                        timerStability100.Dispose();
-                        string res = FreMath.Stable(resultStability100) + "";
 
-                        detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", "", "", res);
-                        updateView(resultStability100);
-                        stability.label_result.Text = res;
+                        if (resultStability100.Count == 101)
+                        {
+                            timerStability100.Dispose();
+                            string res = FreMath.Stable(resultStability100) + "";
+
+                            detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", "", "", res);
+                            updateView(resultStability100);
+                            showResult(stability.label_result, res);
 
 
-                        resultStability100.Clear();
+                            resultStability100.Clear();
+                        }
                     }
-                }
 
+                }
+            }
+            catch (Exception e)
+            {
+                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "稳定度检测错误：" + e.Message);
             }
 
         }
@@ -518,9 +539,9 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                         }
                     }//end for
 
-                    // The sum is always divided by 3, so with fewer than three good readings the
-                    // mean is scaled down. Example: readings 1e-12, 2e-12 and 3e-12 give 2e-12.
-                    resAccuracy = acc / 3 + "";
+                    // The sum is divided by the number of good readings, which may be fewer than
+                    // three. Example: readings 1e-12, 2e-12 and 3e-12 give 2e-12.
+                    resAccuracy = acc / resultAccuracy.Count + "";
                     timerAccuracy.Dispose();
                     // Spins until detectionItemId has been assigned, so the result is not written
                     // to item -1.
@@ -534,19 +555,30 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                     }
                     if (!isUpdate)
                     {
-                        deviceService.updateStatus(devIdAccuracy, "3", "");
+                        // As with the other items, the device is marked done, and the shared port
+                        // closed, only once stability, accuracy, age rate and boot feature all hold
+                        // results.
+                        DetectionItem di = detectionItemService.searchById(detectionItemId);
+                        if (di != null
+                         && !di.Stability.Equals("-1")
+                         && !di.Accuracy.Equals("-1")
+                         && !di.AgeRate.Equals("-1")
+                         && !di.BootFeature.Equals("-1"))
+                        {
+                            deviceService.updateStatus(devIdAccuracy, "3", "");
+                            portAccuracy.Close();
+                        }
                         HomeCtrlForm.homeCtrlForm.LoadChannelStatus();
                     }
                     else
                     {
                         LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "更新label_result:" +  resAccuracy);
-                        accuracy.label_result.Text = resAccuracy; 
+                        showResult(accuracy.label_result, resAccuracy); 
                         updateView(resultAccuracy);
+                        // A re-measurement reads through a port of its own, closed once its result
+                        // is stored.
+                        portAccuracy.Close();
                     }
-
-                    // The accuracy port is closed here whether or not the other items are
-                    // complete.
-                    portAccuracy.Close();
                 }
 
             }
@@ -579,69 +611,76 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
         private void exeBootFeature(object State)
         {
 
-            lock (obj)
+            try
             {
-                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "开始检测开机特性");
-                string result = "";
-
-                double tem = 0;
-                int num = 0;
-                // Each sample averages 3 good readings out of at most 50 attempts, and the sum is
-                // always divided by 3. The average is stored under item "3".
-                for (int i = 0; i < 50; i++)
+                lock (obj)
                 {
-                    string fre = getFrequencyData(portBootFeature);
-                    if (!fre.Equals(""))
+                    LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "开始检测开机特性");
+                    string result = "";
+
+                    double tem = 0;
+                    int num = 0;
+                    // Each sample averages up to 3 good readings out of at most 50 attempts, dividing
+                    // the sum by their number. The average is stored under item "3".
+                    for (int i = 0; i < 50; i++)
                     {
-                        num++;
-                        tem += Convert.ToDouble(fre);
-                        if (num == 3)
+                        string fre = getFrequencyData(portBootFeature);
+                        if (!fre.Equals(""))
                         {
-                            break;
+                            num++;
+                            tem += Convert.ToDouble(fre);
+                            if (num == 3)
+                            {
+                                break;
+                            }
                         }
                     }
-                }
-                detectionService.add(devIdBootFeature, tem / 3 + "", "3");
-                resultBootFeature.Add(tem / 3 + "");
+                    detectionService.add(devIdBootFeature, tem / num + "", "3");
+                    resultBootFeature.Add(tem / num + "");
 
-                if (resultBootFeature.Count == 8)
-                {
-                    timerBootFeature.Dispose();
-                    // "0.0" in min doubles as "unset", so the first value always replaces it.
-                    string max = "0.0";
-                    string min = "0.0";
-
-                    foreach (string s in resultBootFeature)
+                    if (resultBootFeature.Count == 8)
                     {
-                        if (Convert.ToDouble(s) > Convert.ToDouble(max))
-                            max = s;
-                        if (Convert.ToDouble(s) < Convert.ToDouble(min) || min.Equals("0.0"))
-                            min = s;
-                    }
+                        timerBootFeature.Dispose();
+                        // "0.0" in max and min doubles as "unset", so the first value always replaces it.
+                        string max = "0.0";
+                        string min = "0.0";
 
-                    // The warm-up result is the spread of the 8 hourly averages. Example: a max of
-                    // 5e-12 and a min of 1e-12 give 4e-12.
-                    result = Convert.ToDouble(max) - Convert.ToDouble(min) + "";
-                    detectionItemService.updateDetecStatus(detectionItemId, "", "", result, "", "", "", "", "", "");
-
-
-                    DetectionItem di = detectionItemService.searchById(detectionItemId);
-                    if (di != null)
-                    {
-                        if (!di.Stability.Equals("-1")
-                         && !di.Accuracy.Equals("-1")
-                         && !di.AgeRate.Equals("-1")
-                         && !di.BootFeature.Equals("-1"))
+                        foreach (string s in resultBootFeature)
                         {
-                            deviceService.updateStatus(devIdBootFeature, "3", "");
-                            portBootFeature.Close();
+                            if (Convert.ToDouble(s) > Convert.ToDouble(max) || max.Equals("0.0"))
+                                max = s;
+                            if (Convert.ToDouble(s) < Convert.ToDouble(min) || min.Equals("0.0"))
+                                min = s;
                         }
-                    }
+
+                        // The warm-up result is the spread of the 8 hourly averages. Example: a max of
+                        // 5e-12 and a min of 1e-12 give 4e-12.
+                        result = Convert.ToDouble(max) - Convert.ToDouble(min) + "";
+                        detectionItemService.updateDetecStatus(detectionItemId, "", "", result, "", "", "", "", "", "");
+
+
+                        DetectionItem di = detectionItemService.searchById(detectionItemId);
+                        if (di != null)
+                        {
+                            if (!di.Stability.Equals("-1")
+                             && !di.Accuracy.Equals("-1")
+                             && !di.AgeRate.Equals("-1")
+                             && !di.BootFeature.Equals("-1"))
+                            {
+                                deviceService.updateStatus(devIdBootFeature, "3", "");
+                                portBootFeature.Close();
+                            }
+                        }
                    
-                    HomeCtrlForm.homeCtrlForm.LoadChannelStatus();
-                    resultBootFeature.Clear();
+                        HomeCtrlForm.homeCtrlForm.LoadChannelStatus();
+                        resultBootFeature.Clear();
 
+                    }
                 }
+            }
+            catch (Exception e)
+            {
+                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "开机特性检测错误：" + e.Message);
             }
         }
 
@@ -665,58 +704,66 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
 
         private void exeAgeRate(object State)
         {
-            lock (obj)
+            try
             {
-                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "开始检测日老化率");
-                string result = "";
-                double tem = 0;
-                int num = 0;
-                // Each sample averages 3 good readings out of at most 50 attempts, divided by 3.
-                // The average is stored under item "4".
-                for (int i = 0; i < 50; i++)
+                lock (obj)
                 {
-                    string fre = getFrequencyData(portAgeRate);
-                    if (!fre.Equals(""))
+                    LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "开始检测日老化率");
+                    string result = "";
+                    double tem = 0;
+                    int num = 0;
+                    // Each sample averages up to 3 good readings out of at most 50 attempts, divided
+                    // by their number. The average is stored under item "4".
+                    for (int i = 0; i < 50; i++)
                     {
-                        num++;
-                        tem += Convert.ToDouble(fre);
-                        if (num == 3)
+                        string fre = getFrequencyData(portAgeRate);
+                        if (!fre.Equals(""))
                         {
-                            break;
+                            num++;
+                            tem += Convert.ToDouble(fre);
+                            if (num == 3)
+                            {
+                                break;
+                            }
                         }
                     }
-                }
-                detectionService.add(devIdAgeRate, tem / 3 + "", "4");
-                resultAgeRate.Add(tem / 3 + "");
-                if (resultAgeRate.Count == 15)
-                {
-                    timerAgeRate.Dispose();
-
-                    double std = 0.0;
-                    double driftRate = FreMath.DriftRate(resultAgeRate, out std);
-                    // The result is stored as "<drift rate>,<std>", with std cut to its first 5
-                    // characters.
-                    result = driftRate + "," + std.ToString().Substring(0, 5);
-                    LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "日老化率检测结果：" + result);
-                    detectionItemService.updateDetecStatus(detectionItemId, "", "", "", result, "", "", "", "", "");
-
-                    DetectionItem di = detectionItemService.searchById(detectionItemId);
-                    if (di != null)
+                    detectionService.add(devIdAgeRate, tem / num + "", "4");
+                    resultAgeRate.Add(tem / num + "");
+                    if (resultAgeRate.Count == 15)
                     {
-                        if (!di.Stability.Equals("-1")
-                         && !di.Accuracy.Equals("-1")
-                         && !di.AgeRate.Equals("-1")
-                         && !di.BootFeature.Equals("-1"))
+                        timerAgeRate.Dispose();
+
+                        double std = 0.0;
+                        double driftRate = FreMath.DriftRate(resultAgeRate, out std);
+                        // The result is stored as "<drift rate>,<std>", with std written without an
+                        // exponent and cut to its first 5 characters.
+                        string stdText = std.ToString("F10");
+                        result = driftRate + "," + (stdText.Length > 5 ? stdText.Substring(0, 5) : stdText);
+                        LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "日老化率检测结果：" + result);
+                        detectionItemService.updateDetecStatus(detectionItemId, "", "", "", result, "", "", "", "", "");
+
+                        DetectionItem di = detectionItemService.searchById(detectionItemId);
+                        if (di != null)
                         {
-                            deviceService.updateStatus(devIdAgeRate, "3", "");
-                            portAgeRate.Close();
+                            if (!di.Stability.Equals("-1")
+                             && !di.Accuracy.Equals("-1")
+                             && !di.AgeRate.Equals("-1")
+                             && !di.BootFeature.Equals("-1"))
+                            {
+                                deviceService.updateStatus(devIdAgeRate, "3", "");
+                                portAgeRate.Close();
+                            }
                         }
+                        HomeCtrlForm.homeCtrlForm.LoadChannelStatus();
+                        resultAgeRate.Clear();
+
                     }
-                    HomeCtrlForm.homeCtrlForm.LoadChannelStatus();
-                    resultAgeRate.Clear();
 
                 }
-
+            }
+            catch (Exception e)
+            {
+                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "日老化率检测错误：" + e.Message);
             }
         }
 
@@ -770,17 +817,20 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                                     // continues.
                                     if (strRecieved.StartsWith("$") && strs.Length == 2 && strRecieved.LastIndexOf('$') == 0)
                                     {
-                                        if (fre.Contains("-"))
+                                        if (strs[1].Contains("-"))
                                         {
-                                            // The integer part comes from field one. The digits of
-                                            // field two, with dots removed and trailing zeros
-                                            // trimmed, become the fractional part. Example:
-                                            // "$10000000 0.000123" gives "10000000.0000123".
+                                            // A '-' in field two is subtracted as a fraction: its
+                                            // digits, with dots and the sign removed and trailing
+                                            // zeros trimmed. Example: "$10000000 -0.000123" gives
+                                            // 10000000 - 0.0000123.
                                             fre = (Convert.ToDouble(strs[0].Replace("$", "")) - Convert.ToDouble("0." + strRecieved.Split(' ')[1].Replace(".", "").Replace("-", "").TrimEnd('0')))
                                             +"";                                      
 
                                         }
                                         else
+                                            // Otherwise the digits of field two become the
+                                            // fractional part. Example: "$10000000 0.000123" gives
+                                            // "10000000.0000123".
                                             fre = strs[0].Replace("$", "") + "." + strRecieved.Split(' ')[1].Replace(".", "").TrimEnd('0');
                                         LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "before received = " + fre);
                                         // Converts to a fractional offset from the 10 MHz nominal,
@@ -870,25 +920,39 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
             // Clearing isUpdate here makes later samples store readings and update device status
             // again.
             isUpdate = false;
+            // The callers clear their list right after this call, so the thread works on a copy.
+            result = new List<string>(result);
             // The grid is updated from a new background thread, so the timer callback does not
-            // wait for it.
+            // wait for it; the rows are written on the grid's UI thread while the view is shown.
             new Thread(new ThreadStart(() => {
-                int i = 0;
-                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "DetailDlg.dataGridView.Rows：" + DetailDlg.dataGridView.Rows);
+                MethodInvoker update = () => {
+                    int i = 0;
+                    LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "DetailDlg.dataGridView.Rows：" + DetailDlg.dataGridView.Rows);
 
-                foreach (DataGridViewRow dr in DetailDlg.dataGridView.Rows)
-                {
-                    if (i < result.Count)
+                    foreach (DataGridViewRow dr in DetailDlg.dataGridView.Rows)
                     {
-                        dr.Cells[2].Value = result[i] + "";
-                        detectionService.updateFrequency(Convert.ToInt64(dr.Cells[3].Value), result[i] + "");
+                        if (i < result.Count)
+                        {
+                            dr.Cells[2].Value = result[i] + "";
+                            detectionService.updateFrequency(Convert.ToInt64(dr.Cells[3].Value), result[i] + "");
+                        }
+                        i++;
                     }
-                    i++;
-                }
 
-                DetailDlg.label_redetecting.Visible = false;
+                    DetailDlg.label_redetecting.Visible = false;
+                };
+                if (DetailDlg.dataGridView.IsHandleCreated) DetailDlg.dataGridView.Invoke(update); else update();
                 return;
             })).Start();      
+        }
+
+        /// <summary>
+        /// Writes a re-measured result into a view's label, on its UI thread while the view is
+        /// shown.
+        /// </summary>
+        private static void showResult(Label label, string text)
+        {
+            if (label.IsHandleCreated) label.Invoke((MethodInvoker)(() => label.Text = text)); else label.Text = text;
         }
     }
 }

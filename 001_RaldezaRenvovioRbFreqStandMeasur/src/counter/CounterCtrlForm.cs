@@ -364,6 +364,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.counter {
                 this.colValue.Text = "测量周期";
             }
             LoadCounterDetecInitList();
+            // 切换了测量模式 显示的不是检测结果 检测结束标志位设置为false
+            detected = false;
         }
 
         private void dataGridView_CounterResult_CellDoubleClick(object sender, DataGridViewCellEventArgs e) {
@@ -579,6 +581,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.counter {
             string[] id = this.gPIBService.getId();
             if (id != null && id.Length > 0) {
                 this.text_signal.Text = id[0];
+            } else {
+                return;
             }
             string[] id2 = this.tcpService.getId();
             if (id2 != null && id2.Length > 0) {
@@ -627,22 +631,23 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.counter {
             this.btnStart.Enabled = false;
             this.btn_dropDetecModel.Enabled = false;
             this.textBox_detecModel.ReadOnly = true;
-            this.btn_dropDetecModel.Enabled = true;
+            this.btn_dropDetecModel.Enabled = false;
             //设置正在测试的项目
             SetDevTestDlg.inDetecCounterId = deviceId;
             string type = textBox_detecModel.Text.Equals("频率测量") ? "freq" : "period";
             // typeId uses the same "1"/"2" codes as the stored data, while CheckModel below uses
             // "0"/"1".
             string typeId = type.Equals("freq") ? "1" : "2";
+            string counterIp = this.text_counterIp.Text;
             // The measurement loop runs on a worker thread so the form keeps responding while each
-            // point is tested.
+            // point is tested; it writes the grid and the controls through Invoke on the UI thread.
             new Thread(delegate () {
                 List<CounterDetecInit> list = this.counterDetecInitService.getAll();
                 CounterCheckParam cp = dictService.getCounterCheckParam();
                 gPIBService.open(gPIBService.getId()[0]);
                 // This rebuilds the resource name in the same "TCPIP0::<ip>::INSTR" form that the
                 // address was taken from, so whatever address is in the box gets opened.
-                tcpService.open("TCPIP0::" + text_counterIp.Text + "::INSTR");
+                tcpService.open("TCPIP0::" + counterIp + "::INSTR");
                 int index = 0;
                 foreach (DataGridViewRow dr in dataGridView_CounterResult.Rows) {
                     SensitivityContentParam contentparam = new SensitivityContentParam();
@@ -661,12 +666,14 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.counter {
                         refreq = (type.Equals("freq") ? contentparam.ReFreq : contentparam.RePeriod);
                     }
                     long count_id = counterDataService.add(deviceId, dr.Cells[4].Value.ToString(), refreq, contentparam.VolTage, contentparam.CheckTime.ToString("yyyy-MM-dd HH:mm:ss"), typeId);
-                    // index follows the grid row, so the new data id is written to the matching
-                    // table row.
-                    table_counterDetecInit.Rows[index][9] = count_id;
-                    dr.Cells[5].Value = refreq;
-                    dr.Cells[6].Value = contentparam.VolTage;
-                    dr.Cells[7].Value = contentparam.CheckTime;
+                    this.Invoke((MethodInvoker)delegate () {
+                        // index follows the grid row, so the new data id is written to the matching
+                        // table row.
+                        table_counterDetecInit.Rows[index][9] = count_id;
+                        dr.Cells[5].Value = refreq;
+                        dr.Cells[6].Value = contentparam.VolTage;
+                        dr.Cells[7].Value = contentparam.CheckTime;
+                    });
                     index++;
                 }
                 gPIBService.close();
@@ -681,11 +688,11 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.counter {
                     this.btnStart.Enabled = true;
                     this.btn_dropDetecModel.Enabled = true;
                     this.textBox_detecModel.ReadOnly = false;
+                    // 解锁编辑
+                    dataGridView_CounterResult.ReadOnly = false;
+                    btn_add.Enabled = true;
+                    benDelete.Enabled = true;
                 });
-                // 解锁编辑
-                dataGridView_CounterResult.ReadOnly = false;
-                btn_add.Enabled = true;
-                benDelete.Enabled = true;
                 // 设置结果保存 可保存的标志 只要到达这个位置 都说明是可保存状态
                 detected = true;
                 isDetecting = false;
@@ -766,9 +773,9 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.counter {
                 dataGridView_CounterResult.Rows[e.RowIndex].Cells[8].Value = id;
                 this.isAdd = false;
             }
-            // Every edit, including a rejected-then-restored one that reaches here, writes all
-            // rows through counterDataService.add.
-            updateDatabase();
+            // Once a run has measured the rows, every edit, including a rejected-then-restored one
+            // that reaches here, writes all rows through counterDataService.add.
+            if (detected) updateDatabase();
         }
 
         /// <summary>

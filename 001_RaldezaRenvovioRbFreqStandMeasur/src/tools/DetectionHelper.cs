@@ -218,7 +218,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                                 string r = "" + FreMath.Stable(resultStability1);
                                 detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", r, "", "", "");
                                 updateView(resultStability1);
-                                stability.label_result.Text = r;
+                                showResult(stability.label_result, r);
                                 resultStability1.Clear();
                             }
                         }
@@ -238,58 +238,65 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
         /// </summary>
         private void exeStability10(object State)
         {
-            lock (obj)
+            try
             {
-                string mResult = "";
-                string fre = getFrequencyData(portStability);
-                if (!fre.Equals("") && resultStability10.Count < 101)
+                lock (obj)
                 {
-                    resultStability10.Add(fre);
-                    if (!isUpdate) detectionService.add(devIdStability, fre, "1-10");
-                }
-                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "稳定度10s  fre=" + fre + ", devId =" + devIdStability);
-
-                if (!isUpdate)
-                {
-                    if (resultStability10.Count == 101)
+                    string mResult = "";
+                    string fre = getFrequencyData(portStability);
+                    if (!fre.Equals("") && resultStability10.Count < 101)
                     {
-                        timerStability10.Dispose();
-                        mResult = "" + FreMath.Stable(resultStability10);
-                        LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "10s稳定度检测结果：" + mResult + ", devId =" + devIdStability);
-                        detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", mResult, "", "");
+                        resultStability10.Add(fre);
+                        if (!isUpdate) detectionService.add(devIdStability, fre, "1-10");
+                    }
+                    LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "稳定度10s  fre=" + fre + ", devId =" + devIdStability);
 
-                        DetectionItem det = detectionItemService.searchById(detectionItemId);
-                        if (det != null)
+                    if (!isUpdate)
+                    {
+                        if (resultStability10.Count == 101)
                         {
-                        if (!det.Stability1.Equals("-1") && !det.Stability10.Equals("-1") && !det.Stability20.Equals("-1") && !det.Stability100.Equals("-1"))
-                        {
-                            detectionItemService.updateDetecStatus(detectionItemId, "0", "", "", "", "", "", "", "", "");
-                        }
+                            timerStability10.Dispose();
+                            mResult = "" + FreMath.Stable(resultStability10);
+                            LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "10s稳定度检测结果：" + mResult + ", devId =" + devIdStability);
+                            detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", mResult, "", "");
 
-                        det = detectionItemService.searchById(detectionItemId);
-                        if (!det.Stability.Equals("-1") && !det.Accuracy.Equals("-1") && !det.AgeRate.Equals("-1") && !det.BootFeature.Equals("-1"))
-                        {
-                            deviceService.updateStatus(devIdStability, "3", "");
-                            portStability.Close();
+                            DetectionItem det = detectionItemService.searchById(detectionItemId);
+                            if (det != null)
+                            {
+                            if (!det.Stability1.Equals("-1") && !det.Stability10.Equals("-1") && !det.Stability20.Equals("-1") && !det.Stability100.Equals("-1"))
+                            {
+                                detectionItemService.updateDetecStatus(detectionItemId, "0", "", "", "", "", "", "", "", "");
+                            }
+
+                            det = detectionItemService.searchById(detectionItemId);
+                            if (!det.Stability.Equals("-1") && !det.Accuracy.Equals("-1") && !det.AgeRate.Equals("-1") && !det.BootFeature.Equals("-1"))
+                            {
+                                deviceService.updateStatus(devIdStability, "3", "");
+                                portStability.Close();
+                            }
+                            HomeCtrlForm.homeCtrlForm.LoadChannelStatus();
+                           }
                         }
-                        HomeCtrlForm.homeCtrlForm.LoadChannelStatus();
-                       }
+                    }
+                    else
+                    {
+                        if (resultStability10.Count == 101)
+                        {
+                            timerStability10.Dispose();
+
+                            // In this branch the list is not cleared, so it stays at 101 readings
+                            // until the next detecStability call replaces it.
+                            string r = "" + FreMath.Stable(resultStability10);
+                            detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", r, "", "");
+                            updateView(resultStability10);
+                            showResult(stability.label_result, r);
+                        }
                     }
                 }
-                else
-                {
-                    if (resultStability10.Count == 101)
-                    {
-                        timerStability10.Dispose();
-
-                        // In this branch the list is not cleared, so it stays at 101 readings
-                        // until the next detecStability call replaces it.
-                        string r = "" + FreMath.Stable(resultStability10);
-                        detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", r, "", "");
-                        updateView(resultStability10);
-                        stability.label_result.Text = r;
-                    }
-                }
+            }
+            catch (Exception er)
+            {
+                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "稳定度检测错误：" + er.Message);
             }
         }
 
@@ -298,57 +305,64 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
         /// </summary>
         private void exeStability20(object State)
         {
-            lock (obj)
+            try
             {
-                string mResult = "";
-                string fre = getFrequencyData(portStability);
-                if (!fre.Equals("") && resultStability20.Count < 101)
+                lock (obj)
                 {
-                    resultStability20.Add(fre);
-                    if (!isUpdate) detectionService.add(devIdStability, fre, "1-20");
-                }
-                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "稳定度20s fre=" + fre + ", devId =" + devIdStability);
-                if (!isUpdate)
-                {
-                    if (resultStability20.Count == 101)
+                    string mResult = "";
+                    string fre = getFrequencyData(portStability);
+                    if (!fre.Equals("") && resultStability20.Count < 101)
                     {
-                        timerStability20.Dispose();
-                        mResult = "" + FreMath.Stable(resultStability20);
-                        LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "20s稳定度检测结果：" + mResult + ", devId =" + devIdStability);
-                        detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", "", mResult, "");
-
-                        DetectionItem det = detectionItemService.searchById(detectionItemId);
-                        if (det != null)
+                        resultStability20.Add(fre);
+                        if (!isUpdate) detectionService.add(devIdStability, fre, "1-20");
+                    }
+                    LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "稳定度20s fre=" + fre + ", devId =" + devIdStability);
+                    if (!isUpdate)
+                    {
+                        if (resultStability20.Count == 101)
                         {
-                        if (!det.Stability1.Equals("-1") && !det.Stability10.Equals("-1") && !det.Stability20.Equals("-1") && !det.Stability100.Equals("-1"))
-                        {
-                            detectionItemService.updateDetecStatus(detectionItemId, "0", "", "", "", "", "", "", "", "");
-                        }
+                            timerStability20.Dispose();
+                            mResult = "" + FreMath.Stable(resultStability20);
+                            LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "20s稳定度检测结果：" + mResult + ", devId =" + devIdStability);
+                            detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", "", mResult, "");
 
-                        det = detectionItemService.searchById(detectionItemId);
-                        if (!det.Stability.Equals("-1") && !det.Accuracy.Equals("-1") && !det.AgeRate.Equals("-1") && !det.BootFeature.Equals("-1"))
-                        {
-                            deviceService.updateStatus(devIdStability, "3", "");
-                            portStability.Close();
-                        }
-                        HomeCtrlForm.homeCtrlForm.LoadChannelStatus();
+                            DetectionItem det = detectionItemService.searchById(detectionItemId);
+                            if (det != null)
+                            {
+                            if (!det.Stability1.Equals("-1") && !det.Stability10.Equals("-1") && !det.Stability20.Equals("-1") && !det.Stability100.Equals("-1"))
+                            {
+                                detectionItemService.updateDetecStatus(detectionItemId, "0", "", "", "", "", "", "", "", "");
+                            }
 
+                            det = detectionItemService.searchById(detectionItemId);
+                            if (!det.Stability.Equals("-1") && !det.Accuracy.Equals("-1") && !det.AgeRate.Equals("-1") && !det.BootFeature.Equals("-1"))
+                            {
+                                deviceService.updateStatus(devIdStability, "3", "");
+                                portStability.Close();
+                            }
+                            HomeCtrlForm.homeCtrlForm.LoadChannelStatus();
+
+                            }
+                            resultStability20.Clear();
                         }
-                        resultStability20.Clear();
+                    }
+                    else
+                    {
+                        if (resultStability20.Count == 101)
+                        {
+                            timerStability20.Dispose();
+                            string r = "" + FreMath.Stable(resultStability20);
+                            detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", "", r, "");
+                            updateView(resultStability20);
+                            showResult(stability.label_result, r);
+                            resultStability20.Clear();
+                        }
                     }
                 }
-                else
-                {
-                    if (resultStability20.Count == 101)
-                    {
-                        timerStability20.Dispose();
-                        string r = "" + FreMath.Stable(resultStability20);
-                        detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", "", r, "");
-                        updateView(resultStability20);
-                        stability.label_result.Text = r;
-                        resultStability20.Clear();
-                    }
-                }
+            }
+            catch (Exception er)
+            {
+                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "稳定度检测错误：" + er.Message);
             }
         }
 
@@ -358,57 +372,64 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
         /// </summary>
         private void exeStability100(object State)
         {
-            lock (obj)
+            try
             {
-                string mResult = "";
-                string fre = getFrequencyData(portStability);
-                if (!fre.Equals("") && resultStability100.Count < 101)
+                lock (obj)
                 {
-                    resultStability100.Add(fre);
-                    if (!isUpdate) detectionService.add(devIdStability, fre, "1-100");
-                }
-                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "稳定度100s fre=" + fre + ", devId =" + devIdStability);
-                if (!isUpdate)
-                {
-                    if (resultStability100.Count == 101)
+                    string mResult = "";
+                    string fre = getFrequencyData(portStability);
+                    if (!fre.Equals("") && resultStability100.Count < 101)
                     {
-                        timerStability100.Dispose();
-                        mResult = "" + FreMath.Stable(resultStability100);
-                        LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "100s稳定度检测结果：" + mResult + ", devId =" + devIdStability);
-                        detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", "", "", mResult);
-
-                        DetectionItem det = detectionItemService.searchById(detectionItemId);
-                        if (det != null)
+                        resultStability100.Add(fre);
+                        if (!isUpdate) detectionService.add(devIdStability, fre, "1-100");
+                    }
+                    LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "稳定度100s fre=" + fre + ", devId =" + devIdStability);
+                    if (!isUpdate)
+                    {
+                        if (resultStability100.Count == 101)
                         {
-                        if (!det.Stability1.Equals("-1") && !det.Stability10.Equals("-1") && !det.Stability20.Equals("-1") && !det.Stability100.Equals("-1"))
-                        {
-                            detectionItemService.updateDetecStatus(detectionItemId, "0", "", "", "", "", "", "", "", "");
-                        }
+                            timerStability100.Dispose();
+                            mResult = "" + FreMath.Stable(resultStability100);
+                            LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "100s稳定度检测结果：" + mResult + ", devId =" + devIdStability);
+                            detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", "", "", mResult);
 
-                        det = detectionItemService.searchById(detectionItemId);
-                        if (!det.Stability.Equals("-1") && !det.Accuracy.Equals("-1") && !det.AgeRate.Equals("-1") && !det.BootFeature.Equals("-1"))
-                        {
-                            deviceService.updateStatus(devIdStability, "3", "");
-                            portStability.Close();
-                        }
-                        HomeCtrlForm.homeCtrlForm.LoadChannelStatus();
-                        }
+                            DetectionItem det = detectionItemService.searchById(detectionItemId);
+                            if (det != null)
+                            {
+                            if (!det.Stability1.Equals("-1") && !det.Stability10.Equals("-1") && !det.Stability20.Equals("-1") && !det.Stability100.Equals("-1"))
+                            {
+                                detectionItemService.updateDetecStatus(detectionItemId, "0", "", "", "", "", "", "", "", "");
+                            }
 
-                        resultStability100.Clear();
+                            det = detectionItemService.searchById(detectionItemId);
+                            if (!det.Stability.Equals("-1") && !det.Accuracy.Equals("-1") && !det.AgeRate.Equals("-1") && !det.BootFeature.Equals("-1"))
+                            {
+                                deviceService.updateStatus(devIdStability, "3", "");
+                                portStability.Close();
+                            }
+                            HomeCtrlForm.homeCtrlForm.LoadChannelStatus();
+                            }
+
+                            resultStability100.Clear();
+                        }
+                    }
+                    else
+                    {
+                        if (resultStability100.Count == 101)
+                        {
+                            timerStability100.Dispose();
+                            string r = "" + FreMath.Stable(resultStability100);
+                            detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", "", "", r);
+                            updateView(resultStability100);
+                            showResult(stability.label_result, r);
+                            resultStability100.Clear();
+                        }
                     }
                 }
-                else
-                {
-                    if (resultStability100.Count == 101)
-                    {
-                        timerStability100.Dispose();
-                        string r = "" + FreMath.Stable(resultStability100);
-                        detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", "", "", r);
-                        updateView(resultStability100);
-                        stability.label_result.Text = r;
-                        resultStability100.Clear();
-                    }
-                }
+            }
+            catch (Exception er)
+            {
+                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "稳定度检测错误：" + er.Message);
             }
         }
 
@@ -437,8 +458,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
 
         }
         /// <summary>
-        /// Takes up to 50 read attempts and stops at the third non-empty reading. The mean is
-        /// always divided by 3.
+        /// Takes up to 50 read attempts and stops at the third non-empty reading. The result is
+        /// the mean of the good readings.
         /// </summary>
         private void exeAccuracy(object State)
         {
@@ -454,9 +475,11 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                     for (int i = 0; i < 50; i++)
                     {
                         string fre = getFrequencyData(portAccuracy);
-                        allFre.Add(fre);
                         if (!fre.Equals(""))
                         {
+                            // Only good readings are kept for the view, so a failed read never
+                            // blanks a shown reading.
+                            allFre.Add(fre);
                             if (!isUpdate)
                             {
                                 detectionService.add(devIdAccuracy, fre, "2");
@@ -473,8 +496,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                         }
                     }
                     // Example: readings 1E-11, 2E-11 and 3E-11 give 2E-11. With fewer than three
-                    // good readings, the sum is still divided by 3.
-                    mResult = "" + (acc / 3); 
+                    // good readings, the sum is divided by their number.
+                    mResult = "" + (acc / count); 
                     timerAccuracy.Dispose();
                     // Spins until detectionItemId is assigned, because the result needs an item to
                     // be written to.
@@ -488,20 +511,26 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                     }
                     if (!isUpdate)
                     {
-                        deviceService.updateStatus(devIdAccuracy, "3", "");
+                        // As with the other items, the device is marked tested, and the channel's
+                        // shared port closed, only once every item holds a result.
+                        DetectionItem det = detectionItemService.searchById(detectionItemId);
+                        if (det != null && !det.Stability.Equals("-1") && !det.Accuracy.Equals("-1") && !det.AgeRate.Equals("-1") && !det.BootFeature.Equals("-1"))
+                        {
+                            deviceService.updateStatus(devIdAccuracy, "3", "");
+                            portAccuracy.Close();
+                        }
                         HomeCtrlForm.homeCtrlForm.LoadChannelStatus();
                     }
                     else
                     {
                         LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "更新label_result:" + mResult);
-                        // The accuracy view is updated from this thread-pool thread.
-                        accuracy.label_result.Text = mResult;
+                        showResult(accuracy.label_result, mResult);
 
                         updateView(allFre);
+                        // A re-measurement reads through a port of its own, closed once its result
+                        // is stored.
+                        portAccuracy.Close();
                     }
-                    // Unlike the other measurements, accuracy closes its port as soon as its
-                    // result is stored.
-                    portAccuracy.Close();
 
                 }
             }
@@ -535,64 +564,71 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
         }
 
         /// <summary>
-        /// Each hourly sample is the mean of three good readings, from at most 50 attempts. The
-        /// stored warm-up value is the largest sample minus the smallest.
+        /// Each hourly sample is the mean of up to three good readings, from at most 50 attempts.
+        /// The stored warm-up value is the largest sample minus the smallest.
         /// </summary>
         private void exeBootFeature(object State)
         {
-            lock (obj)
+            try
             {
-                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "开始检测开机特性");
-                string mResult = "";
-                double fre = 0.0;
-                int count = 0;
-                for (int i = 0; i < 50; i++)
+                lock (obj)
                 {
-                    string f = getFrequencyData(portBootFeature);
-                    if (!f.Equals(""))
+                    LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "开始检测开机特性");
+                    string mResult = "";
+                    double fre = 0.0;
+                    int count = 0;
+                    for (int i = 0; i < 50; i++)
                     {
-                        count++;
-                        fre += Convert.ToDouble(f);
-                        if (count == 3)
+                        string f = getFrequencyData(portBootFeature);
+                        if (!f.Equals(""))
                         {
-                            break;
+                            count++;
+                            fre += Convert.ToDouble(f);
+                            if (count == 3)
+                            {
+                                break;
+                            }
                         }
                     }
+
+                    // Tag "3" marks a warm-up sample, the mean of its good readings. It is stored in
+                    // both normal runs and re-measurements.
+                    detectionService.add(devIdBootFeature, "" + (fre / count), "3");
+                    resultBootFeature.Add("" + (fre / count));
+
+                    if (resultBootFeature.Count == 8)
+                    {
+                        timerBootFeature.Dispose();
+                        // max and min both treat "0.0" as "unset" and take the first sample they see.
+                        string max = "0.0";
+                        string min = "0.0";
+                        foreach (string s in resultBootFeature)
+                        {
+                            if ((Convert.ToDouble(s)) > Convert.ToDouble(max) || max.Equals("0.0")) max = s;
+                            if ((Convert.ToDouble(s)) < Convert.ToDouble(min) || min.Equals("0.0")) min = s;
+                        }
+                        // Example: samples 5E-11, 2E-11 and 3E-11 give 5E-11 − 2E-11 = 3E-11.
+                        mResult = "" + (Convert.ToDouble(max) - Convert.ToDouble(min));
+                        detectionItemService.updateDetecStatus(detectionItemId, "", "", mResult, "", "", "", "", "", "");
+
+
+                        DetectionItem det = detectionItemService.searchById(detectionItemId);
+                        if (det != null)
+                        {
+                        if (!det.Stability.Equals("-1") && !det.Accuracy.Equals("-1") && !det.AgeRate.Equals("-1") && !det.BootFeature.Equals("-1"))
+                        {
+                            deviceService.updateStatus(devIdBootFeature, "3", "");
+                            portBootFeature.Close();   
+                        }
+                        }
+                        HomeCtrlForm.homeCtrlForm.LoadChannelStatus();
+                        resultBootFeature.Clear();
+                    }
                 }
-
-                // Tag "3" marks a warm-up sample. It is stored in both normal runs and
-                // re-measurements.
-                detectionService.add(devIdBootFeature, "" + (fre / 3), "3");
-                resultBootFeature.Add("" + (fre / 3));
-
-                if (resultBootFeature.Count == 8)
-                {
-                    timerBootFeature.Dispose();
-                    // max and min both treat "0.0" as "unset" and take the first sample they see.
-                    string max = "0.0";
-                    string min = "0.0";
-                    foreach (string s in resultBootFeature)
-                    {
-                        if ((Convert.ToDouble(s)) > Convert.ToDouble(max) || max.Equals("0.0")) max = s;
-                        if ((Convert.ToDouble(s)) < Convert.ToDouble(min) || min.Equals("0.0")) min = s;
-                    }
-                    // Example: samples 5E-11, 2E-11 and 3E-11 give 5E-11 − 2E-11 = 3E-11.
-                    mResult = "" + (Convert.ToDouble(max) - Convert.ToDouble(min));
-                    detectionItemService.updateDetecStatus(detectionItemId, "", "", mResult, "", "", "", "", "", "");
-
-
-                    DetectionItem det = detectionItemService.searchById(detectionItemId);
-                    if (det != null)
-                    {
-                    if (!det.Stability.Equals("-1") && !det.Accuracy.Equals("-1") && !det.AgeRate.Equals("-1") && !det.BootFeature.Equals("-1"))
-                    {
-                        deviceService.updateStatus(devIdBootFeature, "3", "");
-                        portBootFeature.Close();   
-                    }
-                    }
-                    HomeCtrlForm.homeCtrlForm.LoadChannelStatus();
-                    resultBootFeature.Clear();
-                }
+            }
+            catch (Exception er)
+            {
+                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "开机特性检测错误：" + er.Message);
             }
         }
 
@@ -619,56 +655,64 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
         
         private void exeAgeRate(object State)
         {
-            lock (obj)
+            try
             {
-                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "开始检测日老化率");
-                string mResult = "";
-                double fre = 0.0;
-                int count = 0;
-                for (int i = 0; i < 50; i++)
+                lock (obj)
                 {
-                    string f = getFrequencyData(portAgeRate);                    
-                    if (!f.Equals(""))
+                    LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "开始检测日老化率");
+                    string mResult = "";
+                    double fre = 0.0;
+                    int count = 0;
+                    for (int i = 0; i < 50; i++)
                     {
-                        count++;
-                        fre += Convert.ToDouble(f);
-                        if (count == 3)
+                        string f = getFrequencyData(portAgeRate);                    
+                        if (!f.Equals(""))
                         {
-                            break;
+                            count++;
+                            fre += Convert.ToDouble(f);
+                            if (count == 3)
+                            {
+                                break;
+                            }
                         }
                     }
-                }
-                // Tag "4" marks an ageing sample, which is the mean of three good readings.
-                detectionService.add(devIdAgeRate, "" + (fre / 3), "4");
-                resultAgeRate.Add("" + (fre / 3));
+                    // Tag "4" marks an ageing sample, which is the mean of up to three good readings.
+                    detectionService.add(devIdAgeRate, "" + (fre / count), "4");
+                    resultAgeRate.Add("" + (fre / count));
 
-                if (resultAgeRate.Count == 15)
-                {
-
-                    timerAgeRate.Dispose();
-                    double k = 0;
-                    // DriftRate returns the rate and gives a second figure through k. Both are
-                    // stored as "rate,k".
-                    double fresult = FreMath.DriftRate(resultAgeRate, out k);
-                    string kText = k.ToString();
-                    // k is cut to its first five characters. Example: "0.98765" becomes "0.987".
-                    mResult = "" + fresult + "," + (kText.Length > 5 ? kText.Substring(0, 5) : kText);
-                    LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "日老化率检测结果：" + mResult);
-                    detectionItemService.updateDetecStatus(detectionItemId, "", "", "", mResult, "", "", "", "", "");
-
-
-                    DetectionItem det = detectionItemService.searchById(detectionItemId);
-                    if (det != null)
+                    if (resultAgeRate.Count == 15)
                     {
-                    if (!det.Stability.Equals("-1") && !det.Accuracy.Equals("-1") && !det.AgeRate.Equals("-1") && !det.BootFeature.Equals("-1"))
-                    {
-                        deviceService.updateStatus(devIdAgeRate, "3", "");
-                        portAgeRate.Close();
+
+                        timerAgeRate.Dispose();
+                        double k = 0;
+                        // DriftRate returns the rate and gives a second figure through k. Both are
+                        // stored as "rate,k".
+                        double fresult = FreMath.DriftRate(resultAgeRate, out k);
+                        string kText = k.ToString("F10");
+                        // k is written without an exponent and cut to its first five characters.
+                        // Example: 0.98765 becomes "0.987", and 1.2E-05 becomes "0.000".
+                        mResult = "" + fresult + "," + (kText.Length > 5 ? kText.Substring(0, 5) : kText);
+                        LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "日老化率检测结果：" + mResult);
+                        detectionItemService.updateDetecStatus(detectionItemId, "", "", "", mResult, "", "", "", "", "");
+
+
+                        DetectionItem det = detectionItemService.searchById(detectionItemId);
+                        if (det != null)
+                        {
+                        if (!det.Stability.Equals("-1") && !det.Accuracy.Equals("-1") && !det.AgeRate.Equals("-1") && !det.BootFeature.Equals("-1"))
+                        {
+                            deviceService.updateStatus(devIdAgeRate, "3", "");
+                            portAgeRate.Close();
+                        }
+                        }
+                        HomeCtrlForm.homeCtrlForm.LoadChannelStatus();
+                        resultAgeRate.Clear();
                     }
-                    }
-                    HomeCtrlForm.homeCtrlForm.LoadChannelStatus();
-                    resultAgeRate.Clear();
                 }
+            }
+            catch (Exception er)
+            {
+                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "日老化率检测错误：" + er.Message);
             }
         }
 
@@ -841,6 +885,15 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                 if (DetailDlg.dataGridView.IsHandleCreated) DetailDlg.dataGridView.Invoke(update); else update();
             }).Start();
             
+        }
+
+        /// <summary>
+        /// Writes a re-measured result into a detail view's label, on its UI thread while the view
+        /// is shown.
+        /// </summary>
+        private static void showResult(Label label, string text)
+        {
+            if (label.IsHandleCreated) label.Invoke((MethodInvoker)(() => label.Text = text)); else label.Text = text;
         }
 
         private delegate void TimerDelegate(string text);

@@ -24,6 +24,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
         {
             var ret = -1;
             var id = (long)-1;
+            MySqlDataReader mySqlReader = null;
             try
             {
                 if (DbConnectService.mySqlConnect.State == System.Data.ConnectionState.Closed)
@@ -41,7 +42,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                 string sql = "select ID from  r_counter_data where DEVICE_ID=" + deviceId + " and OUT_VALUE = @OUT_VALUE";
                 MySqlCommand cmd = new MySqlCommand(sql, DbConnectService.mySqlConnect);
                 cmd.Parameters.Add("@OUT_VALUE", MySqlDbType.String, 255).Value = outValue;
-                MySqlDataReader mySqlReader = cmd.ExecuteReader();
+                mySqlReader = cmd.ExecuteReader();
                 if (mySqlReader.Read())
                 {
                     id = Convert.ToInt64(mySqlReader.GetString(0));
@@ -78,15 +79,11 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                     //执行sql
                     cmd.ExecuteNonQuery();
 
-                    //获取ID              
-                    sql = "SELECT max(ID) from r_counter_data";
-                    cmd = new MySqlCommand(sql, DbConnectService.mySqlConnect);
-                    mySqlReader = cmd.ExecuteReader();
-                    if (mySqlReader.Read())
-                        id = Convert.ToInt64(mySqlReader.GetString(0));
+                    //获取ID：这次插入生成的ID，而不是表中最大的ID（可能属于别的客户端插入的行）
+                    id = cmd.LastInsertedId;
                 }
-                // Closing the reader a second time after the update branch is harmless, because
-                // that reader is already closed.
+                // Closing the reader a second time is harmless, because both branches have
+                // already closed it; the finally block closes it when reading it fails.
                 mySqlReader.Close();
                 cmd.Dispose();
                 ret = 0;
@@ -95,6 +92,10 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
             {
                 LogHelper.WriteErrorLog(MethodInfo.GetCurrentMethod().DeclaringType, "addCounter : " + e.Message);
                 return -1;
+            }
+            finally
+            {
+                if (mySqlReader != null) mySqlReader.Close();
             }
             // A path that reaches here without finding or inserting a row still returns -1.
             return id;
@@ -265,8 +266,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
         //查询返回计数器数据 根据设备ID 数据输出名 类型
         public List<CounterData> getHistory(long deviceId, string outValue, string type)
         {
-            // On a MySQL error the list is returned empty, possibly partly filled, but after a
-            // failed reconnect the method returns null, so callers must handle both.
+            // On a MySQL error, as after a failed reconnect, the method returns null rather than
+            // an empty or partly filled list.
             List<CounterData> ret = new List<CounterData>();
             try
             {
@@ -321,6 +322,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
             catch (MySqlException e)
             {
                 LogHelper.WriteErrorLog(MethodInfo.GetCurrentMethod().DeclaringType, "getHistory: " + e.Message);
+                ret = null;
             }
             return ret;
         }

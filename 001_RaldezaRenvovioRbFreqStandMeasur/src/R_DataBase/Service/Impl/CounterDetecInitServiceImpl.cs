@@ -74,6 +74,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
             // the openDb code, which is also -1.
             int result = -1;
             long id = -1;
+            MySqlDataReader reader = null;
             try
             {
                 //判断数据库链接是否断开
@@ -95,8 +96,9 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                 cmd.Parameters.Add("@FREQUENCY", MySqlDbType.String, 30).Value = frequency;
                 cmd.Parameters.Add("@CYCLE", MySqlDbType.String, 30).Value = cycle;
                 // The reader has to be closed before the next command runs, because the connection
-                // allows only one open reader at a time; both branches close it first.
-                MySqlDataReader reader = cmd.ExecuteReader();
+                // allows only one open reader at a time; both branches close it first, and the
+                // finally block closes it when reading it fails.
+                reader = cmd.ExecuteReader();
                 // When several rows match, only the first ID is used. The update writes the same
                 // values that were matched, so an existing row keeps its contents.
                 if (reader.Read())
@@ -135,6 +137,10 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
             {
                 LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "addCounterData : " + ex.Message);
                 return -1;
+            }
+            finally
+            {
+                if (reader != null) reader.Close();
             }
             return id;
         }

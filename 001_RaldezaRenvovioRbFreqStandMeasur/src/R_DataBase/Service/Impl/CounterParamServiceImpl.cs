@@ -64,6 +64,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
         public CounterParam getCounterParamByDeviceId(int deviceId)
         {
             var ret = new CounterParam();
+            MySqlDataReader rd = null;
             try
             {
                 if (DbConnectService.mySqlConnect.State == System.Data.ConnectionState.Closed)
@@ -79,7 +80,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                 string sql = @"SELECT * FROM r_counter_param where DEVICE_ID = " + deviceId;
                 MySqlCommand cmd = new MySqlCommand(sql, DbConnectService.mySqlConnect);
                 
-                var rd = cmd.ExecuteReader();
+                rd = cmd.ExecuteReader();
                 if (rd != null)
                 {
                     // Only the first row is read. If a device has several settings rows, which one
@@ -98,8 +99,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                             ret.SignalSourceIp = rd.GetString(4);
                     }
                 }
-                // If the query throws, the reader stays open, and later commands on the shared
-                // connection may then fail.
+                // If reading throws, the finally block closes the reader, so it is not left open on
+                // the shared connection.
                 rd.Close();
                 cmd.Dispose();
             }
@@ -107,6 +108,10 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
             {
                 LogHelper.WriteErrorLog(MethodInfo.GetCurrentMethod().DeclaringType, "addCounterParam : " + e.Message);
                 ret = null;
+            }
+            finally
+            {
+                if (rd != null) rd.Close();
             }
             return ret;
         }

@@ -34,8 +34,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
         public long add(long deviceId, string startTime, string endTime, string stability, string accuracy, string bootFeature, string ageRate, string interval, string channelNo,
                                     string stability1, string stability10, string stability20, string stability100)
         {
-            // Stays -1 when a MySqlException is caught or no row is read back. If the reconnect
-            // fails, the method returns openDb's non-zero code in place of an ID.
+            // -1 when a MySqlException is caught. If the reconnect fails, the method returns
+            // openDb's non-zero code in place of an ID.
             long detectionId = -1;
             int openStatus = -1;
             try
@@ -67,9 +67,11 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                 command.Parameters.Add("@STABILITY_10", MySqlDbType.String, 30).Value = stability10;
                 command.Parameters.Add("@STABILITY_20", MySqlDbType.String, 30).Value = stability20;
                 command.Parameters.Add("@STABILITY_100", MySqlDbType.String, 30).Value = stability100;
-                // The record is inserted first. The device row is then updated, and the ID is read
-                // last.
+                // The record is inserted first, and its ID is the one this insert generated, so a
+                // record that another client or thread inserts meanwhile is never taken for it. The
+                // device row is then updated.
                 command.ExecuteNonQuery();
+                detectionId = command.LastInsertedId;
                 //更改设备的检测通道和设备状态
                 searchQuery = "UPDATE r_device SET STATUSID=@STATUSID, CHANNEL=@CHANNEL where ID=@ID";
                 command = new MySqlCommand(searchQuery, DbConnectService.mySqlConnect);
@@ -79,23 +81,13 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                 command.Parameters.Add("@STATUSID", MySqlDbType.String, 20).Value = "2";
                 command.Parameters.Add("@CHANNEL", MySqlDbType.String, 20).Value = channelNo;
                 command.ExecuteNonQuery();
-
-                // The largest ID in the table is taken as the ID of the row inserted just above.
-                searchQuery = "SELECT max(ID) from r_detection_item";
-                command = new MySqlCommand(searchQuery, DbConnectService.mySqlConnect);
-                //获取检测记录的ID
-                using (MySqlDataReader Result = command.ExecuteReader())
-                {
-                    // Only the first row matters, because max() yields a single row.
-                    if (Result.Read())
-                        detectionId = Convert.ToInt64(Result.GetString(0));
-                }
                 command.Dispose();
                 openStatus = 0;
             }
             catch (MySqlException sql)
             {
                 LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "addDetectionItem: " + sql.Message);
+                detectionId = -1;
                 openStatus = -1;
             }
             return detectionId;
@@ -199,7 +191,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                 }
                 //判断入参的有效性
                 if (stability.Equals("") && stability10.Equals("") && stability20.Equals("") && stability100.Equals("")
-                    && stability1.Equals("") && accuracy.Equals("") && bootFeature.Equals("") && ageRate.Equals(""))
+                    && stability1.Equals("") && accuracy.Equals("") && bootFeature.Equals("") && ageRate.Equals("") && counterDetec.Equals(""))
                     return -1;
 
                 // The SET list is built only from non-empty arguments, so an empty string means

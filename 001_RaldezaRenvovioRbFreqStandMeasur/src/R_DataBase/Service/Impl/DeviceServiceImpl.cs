@@ -57,10 +57,9 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                 mySqlCommandInsert.Parameters.Add("@DEV_CODE", MySqlDbType.String, 30).Value = devCode;
                 mySqlCommandInsert.Parameters.Add("@DEV_TYPEID", MySqlDbType.String, 30).Value = devTypeId;
                 mySqlCommandInsert.Parameters.Add("@DEV_MODEL", MySqlDbType.String, 30).Value = devModel;
-                // The column is bound as MySqlDbType.Date, so only the calendar day of
-                // DateTime.Now is sent. searchPage sorts by REG_TIME, so devices registered on the
-                // same day come back in no defined order.
-                mySqlCommandInsert.Parameters.Add("@REG_TIME", MySqlDbType.Date).Value = DateTime.Now;
+                // The registration time is sent with its time of day, so searchPage's order by
+                // REG_TIME follows it.
+                mySqlCommandInsert.Parameters.Add("@REG_TIME", MySqlDbType.DateTime).Value = DateTime.Now;
                 mySqlCommandInsert.Parameters.Add("@CUSTOMER_NAME", MySqlDbType.String, 30).Value = customerName;
                 mySqlCommandInsert.Parameters.Add("@CUSTOMER_DEV", MySqlDbType.String, 30).Value = custometDev;
                 mySqlCommandInsert.Parameters.Add("@STATUSID", MySqlDbType.String, 20).Value = statusId;
@@ -71,22 +70,9 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
 
                 //执行插入操作的Mysql语句
                 mySqlCommandInsert.ExecuteNonQuery();
-                //执行 查找最后添加数据的自增ID的Mysql语句
-                sQry = "SELECT max(ID) from r_device";
-                //构建一个查找ID的Mysql操作类实例
-                mySqlCommandInsert = new MySqlCommand(sQry, DbConnectService.mySqlConnect);
-                //得到一个Mysql数据库的读取类实例
-                using (MySqlDataReader mySqlDataReader = mySqlCommandInsert.ExecuteReader())
-                {
-                    //如果能读取一条数据则
-                    if (mySqlDataReader.Read())
-                    {
-                        // The ID is read as text and converted, so a non-numeric value throws
-                        // FormatException. That exception is not caught here, because only
-                        // MySqlException is handled.
-                        id = Convert.ToInt64(mySqlDataReader.GetString(0));
-                    }
-                }
+                // The ID is the one this insert generated, not the largest in the table, which may
+                // be another client's row.
+                id = mySqlCommandInsert.LastInsertedId;
                 //释放实例资源
                 mySqlCommandInsert.Dispose();
             }

@@ -26,6 +26,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
         public String getNameByCode(String codeType,String code)
         {
             String ret = "";
+            MySqlDataReader dr = null;
 
             try
             {
@@ -56,7 +57,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                 comm.Parameters.AddWithValue("@codeType", codeType);
                 comm.Parameters.AddWithValue("@code", code);
                 //执行查询
-                MySqlDataReader dr = comm.ExecuteReader(CommandBehavior.Default);
+                dr = comm.ExecuteReader(CommandBehavior.Default);
 
                 if(dr != null)
                 {
@@ -66,9 +67,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                     {
                         if (!dr.IsDBNull(0))
                         {
-                            // The reader, and then the command, is closed only on the success
-                            // path. When an exception is raised they are left open on the shared
-                            // connection.
+                            // When an exception is raised here, the finally block below still
+                            // closes the reader, so it is not left open on the shared connection.
                             ret = dr.GetString(0).ToString();
                         }
                     }
@@ -90,6 +90,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
             }
             finally
             {
+                if (dr != null) dr.Close();
             }
 
             return ret;

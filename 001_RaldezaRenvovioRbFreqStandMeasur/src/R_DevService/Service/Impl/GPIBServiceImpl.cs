@@ -64,13 +64,14 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DevService.Service.Impl
         }
 
         /// <summary>
-        /// Replaces the current port operator. The 2000 ms timeout is applied only when
+        /// Closes and replaces the current port operator. The 2000 ms timeout is applied only when
         /// construction succeeded, so a failed constructor never dereferences a missing port.
         /// </summary>
         private bool newPortInstance(string sensitivityId)
         {
             bool result = false;
             bool isOpenError = false;
+            if (_portOperatorBaseGpib != null) _portOperatorBaseGpib.Close();
             try
             {
                 _portOperatorBaseGpib = new GPIBPortOperator(sensitivityId);

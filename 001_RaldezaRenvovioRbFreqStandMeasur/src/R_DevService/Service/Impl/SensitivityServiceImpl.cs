@@ -37,9 +37,9 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DevService.Service.Impl
                     GPIB_TCPIP_OPERATIO.setPeriod(gPIBService, sensitivityContentParam.Period);
 
                 bool satisfyContent = false;
-                // "0" is a sentinel: the first call to getVOLTageValue swaps it for the configured
-                // start level.
-                string currentValue = "0";/*开始的电平值*/
+                // null is a sentinel: the first call to getVOLTageValue swaps it for the configured
+                // start level, which may itself be "0".
+                string currentValue = null;/*开始的电平值*/
 
                 while (!satisfyContent)
                 {
@@ -111,7 +111,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DevService.Service.Impl
         {
             // Example: with start 10, step 5 and alarm 30, the levels are 10, 15, 20, 25. The next
             // value, 30, is not below 30, so null is returned.
-            if (currentValue == "0")
+            if (currentValue == null)
                 currentValue = counterCheckParam.SoEleFrequency;
             else
             {

@@ -59,13 +59,14 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DevService.Service.Impl
         }
 
         /// <summary>
-        /// The timeout is set only after a successful construction, so a failed constructor never
-        /// dereferences a missing port.
+        /// Closes and replaces the current port operator. The timeout is set only after a
+        /// successful construction, so a failed constructor never dereferences a missing port.
         /// </summary>
         private bool newPortInstance(string id)
         {
             bool result = false;
             bool isOpenError = false;
+            if (_portOperatorBaseTcp != null) _portOperatorBaseTcp.Close();
             try
             {
                 _portOperatorBaseTcp = new LANPortOperator(id);
