@@ -225,6 +225,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.Tests
             Ui.Call(() =>
             {
                 Check(dlg, "checkBox_stability1", "checkBox_bootFeature", "checkBox_ageRate");
+                // 通道2：比对仪替身的相对偏差为负（约 -2E-11），开机特性的最大值也为负
+                Ui.Find<ComboBox>(dlg, "comboBox_channelNo").SelectedIndex = 1;
                 // 一小时后开始：测试直接触发各定时回调，而不是等待定时器
                 Ui.Find<DateTimePicker>(dlg, "timePicker_startTime").Value = DateTime.Now.AddHours(1);
                 Ui.Find<DateTimePicker>(dlg, "timePicker_endTime").Value = DateTime.Now.AddDays(8);
@@ -238,15 +240,15 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.Tests
             Assert.Equal(101, stability.Count);
             Assert.Equal(FreMath.Stable(stability).ToString(), Result(id, "STABILITY_1"));
             Assert.Equal("0", Result(id, "STABILITY"));
-            Assert.Equal(Green, Indicator(home, "pic_stability_1"));
-            Assert.Equal(Orange, Indicator(home, "pic_bootFeature_1"));
+            Assert.Equal(Green, Indicator(home, "pic_stability_2"));
+            Assert.Equal(Orange, Indicator(home, "pic_bootFeature_2"));
 
             Fire(helper, "exeBootFeature", 8);
             List<double> hourly = Readings(id, "3").Select(double.Parse).ToList();
             Assert.Equal(8, hourly.Count);
             Assert.Equal((hourly.Max() - hourly.Min()).ToString(), Result(id, "BOOT_FEATURE"));
-            Assert.Equal(Green, Indicator(home, "pic_bootFeature_1"));
-            Assert.Equal("2/1", Status(id));
+            Assert.Equal(Green, Indicator(home, "pic_bootFeature_2"));
+            Assert.Equal("2/2", Status(id));
 
             Fire(helper, "exeAgeRate", 15);
             List<string> samples = Readings(id, "4");
