@@ -5,7 +5,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 RUN_DIR=/tmp/rbfreq
-APP_SRC=001_RaldezaRenvovioRbFreqStandMeasur/src
+APP_SRC=RbFreqStandMeasure/src
 
 install_missing() {
     local pkgs=""
