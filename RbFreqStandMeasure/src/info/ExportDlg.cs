@@ -427,8 +427,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.info
             foreach (DataGridViewRow drv in dataGridView_times.Rows)
             {
                 DataGridViewCheckBoxCell check = (DataGridViewCheckBoxCell)drv.Cells[0];
-                string str = check.Value.ToString();
-                if (str.Equals("True"))
+                if (check.Value.ToString().Equals("True"))
                 {
                     flag_have = true;
                     break;
@@ -443,8 +442,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.info
             foreach (DataGridViewRow drv in dataGridView_times.Rows)
             {
                 DataGridViewCheckBoxCell check = (DataGridViewCheckBoxCell)drv.Cells[0];
-                string str = check.Value.ToString();
-                if (str.Equals("True"))
+                if (check.Value.ToString().Equals("True"))
                 {
                     string start_time = drv.Cells[2].Value.ToString();
                     string end_time = drv.Cells[3].Value.ToString();
@@ -472,37 +470,37 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.info
 
                         if (detectionList != null && detectionList.Count > 0)
                         {
-                            string description1 = "";
+                            string description = "";
 
                             switch (type)
                             {
                                 case "1-1":
-                                    description1 = "1s频率稳定度 ：" + drv.Cells[9].Value.ToString();
+                                    description = "1s频率稳定度 ：" + drv.Cells[9].Value.ToString();
                                     break;
                                 case "1-10":
-                                    description1 = "10s频率稳定度 ：" + drv.Cells[10].Value.ToString();
+                                    description = "10s频率稳定度 ：" + drv.Cells[10].Value.ToString();
                                     break;
                                 case "1-20":
-                                    description1 = "20s频率稳定度 ：" + drv.Cells[11].Value.ToString();
+                                    description = "20s频率稳定度 ：" + drv.Cells[11].Value.ToString();
                                     break;
                                 case "1-100":
-                                    description1 = "100s频率稳定度 ：" + drv.Cells[12].Value.ToString();
+                                    description = "100s频率稳定度 ：" + drv.Cells[12].Value.ToString();
                                     break;
                                 case "2":
-                                    description1 = "频率准确度：" + drv.Cells[4].Value.ToString();
+                                    description = "频率准确度：" + drv.Cells[4].Value.ToString();
                                     break;
                                 case "3":
-                                    description1 = "开机特性：" + drv.Cells[6].Value.ToString();
+                                    description = "开机特性：" + drv.Cells[6].Value.ToString();
                                     break;
                                 case "4":
-                                    description1 = "日老化率：" + drv.Cells[7].Value.ToString();
+                                    description = "日老化率：" + drv.Cells[7].Value.ToString();
                                     break;
                                 default:
                                     break;
                             }
 
 
-                            sw.WriteLine(description1);
+                            sw.WriteLine(description);
                             int k = 1;
                             foreach (R_DataBase.Model.Detection d in detectionList)
                             {
