@@ -270,22 +270,20 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure
         /// <param name="e"></param>
         private void tableToBeTested_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            // col_index holds the row index and cel_index the column index. Only the row is used
-            // below.
-            int col_index = this.tableToBeTested.CurrentCell.RowIndex;
+            int rowIndex = this.tableToBeTested.CurrentCell.RowIndex;
 
-            int cel_index = this.tableToBeTested.CurrentCell.ColumnIndex;
+            int colIndex = this.tableToBeTested.CurrentCell.ColumnIndex;
 
             home.SetDevTestDlg setDevTestDlg = new home.SetDevTestDlg();
 
             // The cell indexes follow the column order of devToBeTestedTable: 0 id, 1 name, 2
             // type, 3 code, 4 contact, 5 company.
-            setDevTestDlg.deviceId = Convert.ToInt32(this.tableToBeTested.Rows[col_index].Cells[0].Value);
-            setDevTestDlg.text_customerDev.Text = this.tableToBeTested.Rows[col_index].Cells[5].Value.ToString();
-            setDevTestDlg.text_devName.Text = this.tableToBeTested.Rows[col_index].Cells[1].Value.ToString();
-            setDevTestDlg.text_devCode.Text = this.tableToBeTested.Rows[col_index].Cells[3].Value.ToString();
-            setDevTestDlg.text_customerName.Text = this.tableToBeTested.Rows[col_index].Cells[4].Value.ToString();
-            setDevTestDlg.text_devType.Text = this.tableToBeTested.Rows[col_index].Cells[2].Value.ToString();
+            setDevTestDlg.deviceId = Convert.ToInt32(this.tableToBeTested.Rows[rowIndex].Cells[0].Value);
+            setDevTestDlg.text_customerDev.Text = this.tableToBeTested.Rows[rowIndex].Cells[5].Value.ToString();
+            setDevTestDlg.text_devName.Text = this.tableToBeTested.Rows[rowIndex].Cells[1].Value.ToString();
+            setDevTestDlg.text_devCode.Text = this.tableToBeTested.Rows[rowIndex].Cells[3].Value.ToString();
+            setDevTestDlg.text_customerName.Text = this.tableToBeTested.Rows[rowIndex].Cells[4].Value.ToString();
+            setDevTestDlg.text_devType.Text = this.tableToBeTested.Rows[rowIndex].Cells[2].Value.ToString();
             (setDevTestDlg.Controls.Find("comboBox_channelNo", true)[0] as ComboBox).DataSource = channelFreeList;
             // Channel selection and saving are only enabled when at least one channel is free.
             // Otherwise a watermark says there is no free channel.
@@ -367,7 +365,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure
             panel_headerBg.BackColor = titleBackColor;
             dataGridView_Channel.Controls.Add(panel_headerBg);
             //通道
-            Label table_headerItem_devName = new Label()
+            Label table_headerItem_channelNo = new Label()
             {
                 Font = titleFont,
                 ForeColor = Color.White,
@@ -378,11 +376,11 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure
                 Location = new Point(0, 0),
                 Size = new Size(50, 30)
             };
-            dataGridView_Channel.Controls.Add(table_headerItem_devName);
-            table_headerItem_devName.BringToFront();
+            dataGridView_Channel.Controls.Add(table_headerItem_channelNo);
+            table_headerItem_channelNo.BringToFront();
 
             //仪器名称
-            Label table_headerItem_devTypeName = new Label()
+            Label table_headerItem_devName = new Label()
             {
                 Font = titleFont,
                 ForeColor = Color.White,
@@ -393,8 +391,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure
                 Location = new Point(50, 0),
                 Size = new Size(110, 30)
             };
-            dataGridView_Channel.Controls.Add(table_headerItem_devTypeName);
-            table_headerItem_devTypeName.BringToFront();
+            dataGridView_Channel.Controls.Add(table_headerItem_devName);
+            table_headerItem_devName.BringToFront();
 
             //仪器编号
             Label table_headerItem_devCode = new Label()
@@ -458,7 +456,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure
             label_endTime.BringToFront();
 
             //状态
-            Label table_headerItem_customerName = new Label()
+            Label table_headerItem_channelStatus = new Label()
             {
                 Font = titleFont,
                 ForeColor = Color.White,
@@ -469,8 +467,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure
                 Location = new Point(620, 0),
                 Size = new Size(64, 30)
             };
-            dataGridView_Channel.Controls.Add(table_headerItem_customerName);
-            table_headerItem_customerName.BringToFront();
+            dataGridView_Channel.Controls.Add(table_headerItem_channelStatus);
+            table_headerItem_channelStatus.BringToFront();
 
 
             //开机特性
