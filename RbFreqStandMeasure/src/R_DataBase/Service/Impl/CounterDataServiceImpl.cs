@@ -23,7 +23,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
         public long add(long deviceId, string outValue, string value, string sensitivity, String logTime, String detecType)
         {
             var ret = -1;
-            var id = (long)-1;
+            long id = -1;
             MySqlDataReader mySqlReader = null;
             try
             {
@@ -274,8 +274,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                 if (DbConnectService.mySqlConnect.State == System.Data.ConnectionState.Closed)
                 {
                     LogHelper.WriteErrorLog(MethodInfo.GetCurrentMethod().DeclaringType, "searchDetectionItem : 数据库链接断开");
-                    var temp = DbConnectService.openDb();
-                    if (temp != 0)
+                    int nRet = DbConnectService.openDb();
+                    if (nRet != 0)
                     {
                         LogHelper.WriteErrorLog(MethodInfo.GetCurrentMethod().DeclaringType, "重连失败！");
                         return null;

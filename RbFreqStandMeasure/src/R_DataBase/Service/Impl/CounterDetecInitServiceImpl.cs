@@ -47,12 +47,12 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                 {
                     while (reader.Read())
                     {
-                        CounterDetecInit obj = new CounterDetecInit();
-                        if (!reader.IsDBNull(0)) obj.Id = Convert.ToInt32(reader.GetString(0));
-                        if (!reader.IsDBNull(1)) obj.Frequency = reader.GetString(1);
-                        if (!reader.IsDBNull(2)) obj.Cycle = reader.GetString(2);
+                        CounterDetecInit counterDetecInit = new CounterDetecInit();
+                        if (!reader.IsDBNull(0)) counterDetecInit.Id = Convert.ToInt32(reader.GetString(0));
+                        if (!reader.IsDBNull(1)) counterDetecInit.Frequency = reader.GetString(1);
+                        if (!reader.IsDBNull(2)) counterDetecInit.Cycle = reader.GetString(2);
                         
-                        list.Add(obj);
+                        list.Add(counterDetecInit);
                     }
 
                     cmd.Dispose();

@@ -84,9 +84,9 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                 command.Dispose();
                 openStatus = 0;
             }
-            catch (MySqlException sql)
+            catch (MySqlException ex)
             {
-                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "addDetectionItem: " + sql.Message);
+                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "addDetectionItem: " + ex.Message);
                 detectionId = -1;
                 openStatus = -1;
             }
@@ -149,9 +149,9 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                 command.Dispose();
                 updateInt = 0;
             }
-            catch (MySqlException sql)
+            catch (MySqlException ex)
             {
-                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "updateDetectionItem: " + sql.Message);
+                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "updateDetectionItem: " + ex.Message);
                 updateInt = -1;
             }
             return updateInt;
@@ -228,9 +228,9 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                 command.Dispose();
                 updateInt = 0;
             }
-            catch (MySqlException sql)
+            catch (MySqlException ex)
             {
-                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "updateDetectionItem: " + sql.Message);
+                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "updateDetectionItem: " + ex.Message);
                 updateInt = -1;
             }
             return updateInt;
@@ -292,9 +292,9 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                 command.Dispose();
                 openStatus = 0;
             }
-            catch (MySqlException sql)
+            catch (MySqlException ex)
             {
-                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "updateDetectionItem: " + sql.Message);
+                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "updateDetectionItem: " + ex.Message);
                 openStatus = -1;
             }
             return openStatus;
@@ -361,9 +361,9 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                     command.Dispose();
                 }
             }
-            catch (MySqlException sql)
+            catch (MySqlException ex)
             {
-                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "searchDetectionItem: " + sql.Message);
+                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "searchDetectionItem: " + ex.Message);
             }
             return list;
         }
@@ -412,16 +412,16 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                         if (!result.IsDBNull(8)) detectionItem.Interval = result.GetString(8);
                         if (!result.IsDBNull(10)) detectionItem.Channel = result.GetString(10);
                         if (!result.IsDBNull(11)) detectionItem.Stability1 = result.GetString(11);
-                        if (!result.IsDBNull(12)) detectionItem.Stability10 = result.GetString(12); ;
-                        if (!result.IsDBNull(13)) detectionItem.Stability20 = result.GetString(13); ;
-                        if (!result.IsDBNull(14)) detectionItem.Stability100 = result.GetString(14); ;
+                        if (!result.IsDBNull(12)) detectionItem.Stability10 = result.GetString(12);
+                        if (!result.IsDBNull(13)) detectionItem.Stability20 = result.GetString(13);
+                        if (!result.IsDBNull(14)) detectionItem.Stability100 = result.GetString(14);
                     }
                     command.Dispose();
                 }
             }
-            catch (MySqlException sql)
+            catch (MySqlException ex)
             {
-                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "searchDetectionItem: " + sql.Message);
+                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "searchDetectionItem: " + ex.Message);
             }
             return detectionItem;
         }

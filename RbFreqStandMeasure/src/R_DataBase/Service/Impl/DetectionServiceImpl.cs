@@ -109,8 +109,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                 if (DbConnectService.mySqlConnect.State == System.Data.ConnectionState.Closed)
                 {
                     LogHelper.WriteErrorLog(MethodInfo.GetCurrentMethod().DeclaringType, "searchDetection : 数据库链接断开");
-                    var temp = DbConnectService.openDb();
-                    if (temp != 0)
+                    int nRet = DbConnectService.openDb();
+                    if (nRet != 0)
                     {
                         LogHelper.WriteErrorLog(MethodInfo.GetCurrentMethod().DeclaringType, "重连失败！");
                         return null;

@@ -93,19 +93,19 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
             // Returns 0 on success, -1 on a MySqlException, or the nonzero code from openDb. The
             // ID is concatenated into the SQL text, while every other value is sent as a
             // parameter.
-            int iRead = -1;
+            int iRetval = -1;
             try
             {
                 //如果Mysql数据库未连接成功则进行重连
                 if (DbConnectService.mySqlConnect.State == ConnectionState.Closed)
                 {
                     LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "updateDeviced : 数据库链接断开");
-                    iRead = DbConnectService.openDb();
+                    iRetval = DbConnectService.openDb();
                     //如果重连失败则返回
-                    if (iRead != 0)
+                    if (iRetval != 0)
                     {
                         LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "重连失败！");
-                        return iRead;
+                        return iRetval;
                     }
                 }
 
@@ -139,15 +139,15 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                 mySqlCommandUpdate.ExecuteNonQuery();
                 //释放资源
                 mySqlCommandUpdate.Dispose();
-                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "iRetval : " + 0);
+                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "iRetval : 0");
 
-                iRead = 0;
+                iRetval = 0;
             }
             catch (MySqlException myEx)
             {
                 LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "updateDeviced : " + myEx.Message);
             }
-            return iRead;
+            return iRetval;
         }
         /// <summary>
         /// 根据ID删除设备信息
@@ -214,7 +214,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                 }
 
                 //用查找设备表数据的Mysql语句构建一个Mysql操作类
-                string sQry = "SELECT * FROM r_device where active = " + 0;
+                string sQry = "SELECT * FROM r_device where active = 0";
                 // Each non-empty text filter becomes a LIKE match on "%value%". Any % or _ typed
                 // by the user is passed through as a wildcard.
                 if (devName != "" && devName != null)
@@ -335,7 +335,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                 }
 
                 //用查找设备表数据的Mysql语句构建一个Mysql操作类
-                string sQry = "SELECT * FROM r_device where active = " + 0 + " and DEV_TYPEID='2'";
+                string sQry = "SELECT * FROM r_device where active = 0 and DEV_TYPEID='2'";
                 MySqlCommand mySqlCommandSelect = new MySqlCommand(sQry, DbConnectService.mySqlConnect);
 
                 //得到一个Mysql数据库的读取类实例
@@ -409,7 +409,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                 }
 
                 //用查找设备表数据的Mysql语句构建一个Mysql操作类
-                string sQry = "SELECT * FROM r_device where active = " + 0;
+                string sQry = "SELECT * FROM r_device where active = 0";
                 if (devName != "" && devName != null)
                     sQry += " and DEV_NAME like @DEV_NAME";
                 if (devCode != "" && devCode != null)
@@ -522,7 +522,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                 }
 
                 //用查找设备表数据的Mysql语句构建一个Mysql操作类
-                string sQry = "SELECT count(id) FROM r_device where active = " + 0;
+                string sQry = "SELECT count(id) FROM r_device where active = 0";
                 if (devName != "" && devName != null)
                     sQry += " and DEV_NAME like @DEV_NAME";
                 if (devCode != "" && devCode != null)
@@ -682,19 +682,19 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
         {
             // Sets the status and channel together. Null values are sent as given, and the ID is
             // concatenated into the SQL text. Returns 0 even if no row matched.
-            int iRead = -1;
+            int iRetval = -1;
             try
             {
                 //如果Mysql数据库未连接成功则进行重连
                 if (DbConnectService.mySqlConnect.State == ConnectionState.Closed)
                 {
                     LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "updateDeviced : 数据库链接断开");
-                    iRead = DbConnectService.openDb();
+                    iRetval = DbConnectService.openDb();
                     //如果重连失败则返回
-                    if (iRead != 0)
+                    if (iRetval != 0)
                     {
                         LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "重连失败！");
-                        return iRead;
+                        return iRetval;
                     }
                 }
 
@@ -712,13 +712,13 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                 //释放资源
                 mySqlCommandUpdate.Dispose();
 
-                iRead = 0;
+                iRetval = 0;
             }
             catch (MySqlException myEx)
             {
                 LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "updateDeviced : " + myEx.Message);
             }
-            return iRead;
+            return iRetval;
         }
 
     }

@@ -69,7 +69,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DataBase.Service.Impl
                         {
                             // When an exception is raised here, the finally block below still
                             // closes the reader, so it is not left open on the shared connection.
-                            ret = dr.GetString(0).ToString();
+                            ret = dr.GetString(0);
                         }
                     }
                 }
