@@ -24,19 +24,19 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DevService.Service.Impl
         public string[] getId()
         {
             //RESOURCEMANAGER
-            string[] counterId;
+            string[] signalId;
             try
             {
                 // A null return means the VISA resource lookup threw. An empty array means the
                 // lookup ran and found no GPIB instruments.
-                counterId = PortUltility.FindAddresses(PortType.GPIB);
+                signalId = PortUltility.FindAddresses(PortType.GPIB);
             }
             catch (Exception ex)
             {
                 LogHelper.WriteErrorLog(System.Reflection.MethodInfo.GetCurrentMethod().DeclaringType, "gpib getId : " + ex.Message);
-                counterId = null;
+                signalId = null;
             }
-            return counterId;
+            return signalId;
         }
 
         /// <summary>
@@ -67,14 +67,14 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DevService.Service.Impl
         /// Closes and replaces the current port operator. The 2000 ms timeout is applied only when
         /// construction succeeded, so a failed constructor never dereferences a missing port.
         /// </summary>
-        private bool newPortInstance(string sensitivityId)
+        private bool newPortInstance(string id)
         {
             bool result = false;
             bool isOpenError = false;
             if (_portOperatorBaseGpib != null) _portOperatorBaseGpib.Close();
             try
             {
-                _portOperatorBaseGpib = new GPIBPortOperator(sensitivityId);
+                _portOperatorBaseGpib = new GPIBPortOperator(id);
                 result = true;
             }
             catch (Exception ex) 

@@ -50,9 +50,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DevService.Service.Impl
                     {
                         //全部测试完毕依然满足不了要求
                         sensitivityContentParam.VolTage = "灵敏度超限";
-                        // new DateTime() is DateTime.MinValue, which marks a result with no
-                        // passing level.
-                        sensitivityContentParam.CheckTime = new DateTime();
+                        // DateTime.MinValue marks a result with no passing level.
+                        sensitivityContentParam.CheckTime = DateTime.MinValue;
                         break;
                     }
                     //设置频率源电平
@@ -73,9 +72,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DevService.Service.Impl
                     }
                     counterValue = UnitConvertHelper.convertDt(result);
 
-                    bool ok = satisfyCheck(counterCheckParam, sensitivityContentParam, counterValue, type);
-
-                    if (ok)
+                    if (satisfyCheck(counterCheckParam, sensitivityContentParam, counterValue, type))
                     {
                         if (type == "freq")
                             sensitivityContentParam.ReFreq = UnitConvertHelper.hzConvert(sensitivityContentParam.Freq, counterValue);
@@ -115,8 +112,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DevService.Service.Impl
                 currentValue = counterCheckParam.SoEleFrequency;
             else
             {
-                double n2 = Convert.ToDouble(currentValue) + Convert.ToDouble(counterCheckParam.SoEleAddValue);
-                if (n2 < Convert.ToDouble(counterCheckParam.SoEleAlarm))
+                double nextValue = Convert.ToDouble(currentValue) + Convert.ToDouble(counterCheckParam.SoEleAddValue);
+                if (nextValue < Convert.ToDouble(counterCheckParam.SoEleAlarm))
                     currentValue = (Convert.ToDouble(currentValue) + Convert.ToDouble(counterCheckParam.SoEleAddValue)).ToString();
                 else
                     currentValue = null;

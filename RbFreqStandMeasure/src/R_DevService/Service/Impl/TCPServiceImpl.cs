@@ -38,11 +38,11 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.R_DevService.Service.Impl
         /// Returns 0 on success and -1 on failure. A failure to construct the LANPortOperator is
         /// not logged.
         /// </summary>
-        public int open(string ip)
+        public int open(string id)
         {
             int result = -1;
 
-            if (newPortInstance(ip))
+            if (newPortInstance(id))
             {
                 try
                 {
