@@ -70,16 +70,16 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.counter {
 
             // The instrument addresses are prefilled only when at least one counter exists.
             if (list != null && list.Count > 0) {
-                string[] id = this.gPIBService.getId();
-                if (id != null && id.Length > 0) {
-                    text_signal.Text = id[0];
+                string[] signalIds = this.gPIBService.getId();
+                if (signalIds != null && signalIds.Length > 0) {
+                    text_signal.Text = signalIds[0];
                 }
-                string[] id2 = this.tcpService.getId();
-                if (id2 != null && id2.Length > 0) {
+                string[] counterIds = this.tcpService.getId();
+                if (counterIds != null && counterIds.Length > 0) {
                     // The counter address comes from the first TCP resource name. Splitting on ':'
                     // turns "TCPIP0::host::INSTR" into "TCPIP0", "", "host", ..., so index 2 is
                     // the host part.
-                    text_counterIp.Text = id2[0].Split(':')[2];
+                    text_counterIp.Text = counterIds[0].Split(':')[2];
                 }
             }
             
@@ -246,37 +246,37 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.counter {
                 List<CounterData> historyList = counterDataService.getHistory(deviceId, "", detecType);
                 if (historyList != null && historyList.Count > 0) {
                     int index = 1;
-                    foreach (CounterData rubidiumDetecData in historyList) {
+                    foreach (CounterData counterData in historyList) {
                         table_counterDetecInit.Rows.Add(
                             index,
                             devType,//仪器型号
                             devCode,//仪器编号
                             devPort,//输入A
-                            rubidiumDetecData.OutValue,//输出频率
-                            rubidiumDetecData.Value,//测量频率
-                            rubidiumDetecData.Sensitivity,//灵敏度
-                            rubidiumDetecData.LogTime,//测量时间
+                            counterData.OutValue,//输出频率
+                            counterData.Value,//测量频率
+                            counterData.Sensitivity,//灵敏度
+                            counterData.LogTime,//测量时间
                             -1,
-                            rubidiumDetecData.Id//计数器数据ID
+                            counterData.Id//计数器数据ID
                         );
                         index++;
                     }
                 } else {
-                    List<CounterDetecInit> list2 = counterDetecInitService.getAll();
-                    if (list2 != null && list2.Count > 0) {
+                    List<CounterDetecInit> initList = counterDetecInitService.getAll();
+                    if (initList != null && initList.Count > 0) {
                         int index = 1;
-                        foreach (CounterDetecInit rubidiumDetecInit in list2) {
+                        foreach (CounterDetecInit counterDetecInit in initList) {
                             if (textBox_detecModel.Text.Equals("周期测量")) {
                                 table_counterDetecInit.Rows.Add(
                                     index,
                                     devType,//仪器型号
                                     devCode,//仪器编号
                                     devPort,//输入A
-                                    rubidiumDetecInit.Cycle,//输出周期
+                                    counterDetecInit.Cycle,//输出周期
                                     "",//测量周期
                                     "",//灵敏度
                                     "",//测量时间
-                                    rubidiumDetecInit.Id,//频率计数器初始化ID
+                                    counterDetecInit.Id,//频率计数器初始化ID
                                     -1
                                 );
                             } else {
@@ -285,11 +285,11 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.counter {
                                     devType,//仪器型号
                                     devCode,//仪器编号
                                     devPort,//输入A
-                                    rubidiumDetecInit.Frequency,//输出频率
+                                    counterDetecInit.Frequency,//输出频率
                                     "",//测量频率
                                     "",//灵敏度
                                     "",//测量时间
-                                    rubidiumDetecInit.Id,//频率计数器初始化ID
+                                    counterDetecInit.Id,//频率计数器初始化ID
                                     -1
                                 );
                             }
@@ -578,15 +578,15 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.counter {
 
         //启动检定
         private void btnStart_Click(object sender, EventArgs e) {
-            string[] id = this.gPIBService.getId();
-            if (id != null && id.Length > 0) {
-                this.text_signal.Text = id[0];
+            string[] signalIds = this.gPIBService.getId();
+            if (signalIds != null && signalIds.Length > 0) {
+                this.text_signal.Text = signalIds[0];
             } else {
                 return;
             }
-            string[] id2 = this.tcpService.getId();
-            if (id2 != null && id2.Length > 0) {
-                this.text_counterIp.Text = id2[0].Split(':')[2];
+            string[] counterIds = this.tcpService.getId();
+            if (counterIds != null && counterIds.Length > 0) {
+                this.text_counterIp.Text = counterIds[0].Split(':')[2];
             } else {
                 return;
             }
@@ -660,16 +660,16 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.counter {
                     }
                     // A return of 0 means the point measured successfully. Otherwise an empty
                     // measured value is stored along with the voltage and time.
-                    int n = sensitivityService.beginTest(type, gPIBService, tcpService, cp, ref contentparam);
+                    int testResult = sensitivityService.beginTest(type, gPIBService, tcpService, cp, ref contentparam);
                     string refreq = "";
-                    if (n == 0) {
+                    if (testResult == 0) {
                         refreq = (type.Equals("freq") ? contentparam.ReFreq : contentparam.RePeriod);
                     }
-                    long count_id = counterDataService.add(deviceId, dr.Cells[4].Value.ToString(), refreq, contentparam.VolTage, contentparam.CheckTime.ToString("yyyy-MM-dd HH:mm:ss"), typeId);
+                    long counterDataId = counterDataService.add(deviceId, dr.Cells[4].Value.ToString(), refreq, contentparam.VolTage, contentparam.CheckTime.ToString("yyyy-MM-dd HH:mm:ss"), typeId);
                     this.Invoke((MethodInvoker)delegate () {
                         // index follows the grid row, so the new data id is written to the matching
                         // table row.
-                        table_counterDetecInit.Rows[index][9] = count_id;
+                        table_counterDetecInit.Rows[index][9] = counterDataId;
                         dr.Cells[5].Value = refreq;
                         dr.Cells[6].Value = contentparam.VolTage;
                         dr.Cells[7].Value = contentparam.CheckTime;
