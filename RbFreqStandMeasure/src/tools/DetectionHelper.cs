@@ -119,24 +119,24 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
             portStability = port;
             devIdStability = deviceId;
             
-            int ts = 0;
+            int dueTime = 0;
             // A start time that has passed, or is now, starts sampling after about 100 ms.
             if (Convert.ToDateTime(startTime) > DateTime.Now)
             {
-                TimeSpan s= new TimeSpan(Convert.ToDateTime(startTime).Ticks - DateTime.Now.Ticks);
+                TimeSpan delay = new TimeSpan(Convert.ToDateTime(startTime).Ticks - DateTime.Now.Ticks);
                 // The whole span in milliseconds, capped so that adding the 100 or 200 ms offset
                 // below cannot overflow the int due time.
-                ts = (int)Math.Min(s.TotalMilliseconds, int.MaxValue - 200);
+                dueTime = (int)Math.Min(delay.TotalMilliseconds, int.MaxValue - 200);
             }
             // interval is a comma-separated list, for example "1,10,100". Only the values 1, 10,
             // 20 and 100 start a timer, and any other entry is ignored.
             string[] intervalTimes = interval.Split(',');
             foreach (string t in intervalTimes)
             {
-                if (t.Equals("1")) timerStability1 = new Timer(exeStability1, null, ts + 100, 1000);       //1秒检测
-                if (t.Equals("10")) timerStability10 = new Timer(exeStability10, null, ts + 100, 10000);    //10秒检测
-                if (t.Equals("20")) timerStability20 = new Timer(exeStability20, null, ts + 100, 20000);    //20秒检测
-                if (t.Equals("100")) timerStability100 = new Timer(exeStability100, null, ts + 100, 100000); //100秒检测
+                if (t.Equals("1")) timerStability1 = new Timer(exeStability1, null, dueTime + 100, 1000);       //1秒检测
+                if (t.Equals("10")) timerStability10 = new Timer(exeStability10, null, dueTime + 100, 10000);    //10秒检测
+                if (t.Equals("20")) timerStability20 = new Timer(exeStability20, null, dueTime + 100, 20000);    //20秒检测
+                if (t.Equals("100")) timerStability100 = new Timer(exeStability100, null, dueTime + 100, 100000); //100秒检测
             }
 
         }
@@ -157,7 +157,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                     // them from changing the list while the result is being worked out.
                     lock (resultStability1)
                     {
-                        string mResult = "";
+                        string result = "";
                         string fre = getFrequencyData(portStability);
                         // Empty reads are not counted. Once the list holds 101 readings, later
                         // readings are dropped.
@@ -173,10 +173,10 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                             if (resultStability1.Count == 101)
                             {
                                 timerStability1.Dispose();
-                                mResult = "" + FreMath.Stable(resultStability1);
+                                result = "" + FreMath.Stable(resultStability1);
                                 resultStability1.Clear();
-                                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "1s稳定度结果：" + mResult + ", devId =" + devIdStability);
-                                detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", mResult, "", "", "");
+                                LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "1s稳定度结果：" + result + ", devId =" + devIdStability);
+                                detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", result, "", "", "");
 
                                 LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "detectionId      ：" + detectionItemId);
 
@@ -242,7 +242,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
             {
                 lock (obj)
                 {
-                    string mResult = "";
+                    string result = "";
                     string fre = getFrequencyData(portStability);
                     if (!fre.Equals("") && resultStability10.Count < 101)
                     {
@@ -256,9 +256,9 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                         if (resultStability10.Count == 101)
                         {
                             timerStability10.Dispose();
-                            mResult = "" + FreMath.Stable(resultStability10);
-                            LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "10s稳定度检测结果：" + mResult + ", devId =" + devIdStability);
-                            detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", mResult, "", "");
+                            result = "" + FreMath.Stable(resultStability10);
+                            LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "10s稳定度检测结果：" + result + ", devId =" + devIdStability);
+                            detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", result, "", "");
 
                             DetectionItem det = detectionItemService.searchById(detectionItemId);
                             if (det != null)
@@ -309,7 +309,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
             {
                 lock (obj)
                 {
-                    string mResult = "";
+                    string result = "";
                     string fre = getFrequencyData(portStability);
                     if (!fre.Equals("") && resultStability20.Count < 101)
                     {
@@ -322,9 +322,9 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                         if (resultStability20.Count == 101)
                         {
                             timerStability20.Dispose();
-                            mResult = "" + FreMath.Stable(resultStability20);
-                            LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "20s稳定度检测结果：" + mResult + ", devId =" + devIdStability);
-                            detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", "", mResult, "");
+                            result = "" + FreMath.Stable(resultStability20);
+                            LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "20s稳定度检测结果：" + result + ", devId =" + devIdStability);
+                            detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", "", result, "");
 
                             DetectionItem det = detectionItemService.searchById(detectionItemId);
                             if (det != null)
@@ -376,7 +376,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
             {
                 lock (obj)
                 {
-                    string mResult = "";
+                    string result = "";
                     string fre = getFrequencyData(portStability);
                     if (!fre.Equals("") && resultStability100.Count < 101)
                     {
@@ -389,9 +389,9 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                         if (resultStability100.Count == 101)
                         {
                             timerStability100.Dispose();
-                            mResult = "" + FreMath.Stable(resultStability100);
-                            LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "100s稳定度检测结果：" + mResult + ", devId =" + devIdStability);
-                            detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", "", "", mResult);
+                            result = "" + FreMath.Stable(resultStability100);
+                            LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "100s稳定度检测结果：" + result + ", devId =" + devIdStability);
+                            detectionItemService.updateDetecStatus(detectionItemId, "", "", "", "", "", "", "", "", result);
 
                             DetectionItem det = detectionItemService.searchById(detectionItemId);
                             if (det != null)
@@ -443,18 +443,18 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
             portAccuracy = port;
             devIdAccuracy = deviceId;           
             if (isUpdates) { isUpdate = true;LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "重新检测准确度"); }
-                int ts = 0;
+                int dueTime = 0;
                 // This compares the end time with now. Any time in the past gives the default 200
                 // ms delay.
                 if (Convert.ToDateTime(endTime) >= DateTime.Now)
                 {
-                    TimeSpan s = new TimeSpan(Convert.ToDateTime(endTime).Ticks - DateTime.Now.Ticks);
-                    ts = (int)Math.Min(s.TotalMilliseconds, int.MaxValue - 200);
+                    TimeSpan delay = new TimeSpan(Convert.ToDateTime(endTime).Ticks - DateTime.Now.Ticks);
+                    dueTime = (int)Math.Min(delay.TotalMilliseconds, int.MaxValue - 200);
 
                 }
                 // The 300,000 ms period (5 minutes) is only a fallback, because the callback
                 // disposes the timer after its first run.
-                timerAccuracy = new Timer(exeAccuracy, null, ts + 200, 300000); 
+                timerAccuracy = new Timer(exeAccuracy, null, dueTime + 200, 300000); 
 
         }
         /// <summary>
@@ -468,7 +468,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                 lock (obj)
                 {
                     if(isUpdate)LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "重新检测准确度!!!!!!!开始");
-                    string mResult = "";
+                    string result = "";
                     double acc = 0.0;
                     int count = 0;
                     List<string> allFre = new List<string>();
@@ -497,7 +497,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                     }
                     // Example: readings 1E-11, 2E-11 and 3E-11 give 2E-11. With fewer than three
                     // good readings, the sum is divided by their number.
-                    mResult = "" + (acc / count); 
+                    result = "" + (acc / count); 
                     timerAccuracy.Dispose();
                     // Spins until detectionItemId is assigned, because the result needs an item to
                     // be written to.
@@ -505,7 +505,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                     {
                         if (detectionItemId != -1)
                         {
-                            detectionItemService.updateDetecStatus(detectionItemId, "", mResult, "", "", "", "", "", "", "");
+                            detectionItemService.updateDetecStatus(detectionItemId, "", result, "", "", "", "", "", "", "");
                             break;
                         }
                     }
@@ -523,8 +523,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                     }
                     else
                     {
-                        LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "更新label_result:" + mResult);
-                        showResult(accuracy.label_result, mResult);
+                        LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "更新label_result:" + result);
+                        showResult(accuracy.label_result, result);
 
                         updateView(allFre);
                         // A re-measurement reads through a port of its own, closed once its result
@@ -551,16 +551,16 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
             resultBootFeature = new List<string>();
             portBootFeature = port;
             devIdBootFeature = deviceId;
-            int ts = 0;
+            int dueTime = 0;
                 if (!isStartNow && Convert.ToDateTime(startTime) >= DateTime.Now)
                 {
-                    TimeSpan s = new TimeSpan(Convert.ToDateTime(startTime).Ticks - DateTime.Now.Ticks);
-                    ts = (int)Math.Min(s.TotalMilliseconds, int.MaxValue - 200);
+                    TimeSpan delay = new TimeSpan(Convert.ToDateTime(startTime).Ticks - DateTime.Now.Ticks);
+                    dueTime = (int)Math.Min(delay.TotalMilliseconds, int.MaxValue - 200);
                 }
 
                 // Fires once an hour. After eight samples, the first taken at the start, the
                 // warm-up window spans seven hours.
-                timerBootFeature = new Timer(exeBootFeature, null, ts + 100, 3600000);
+                timerBootFeature = new Timer(exeBootFeature, null, dueTime + 100, 3600000);
         }
 
         /// <summary>
@@ -574,16 +574,16 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                 lock (obj)
                 {
                     LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "开始检测开机特性");
-                    string mResult = "";
-                    double fre = 0.0;
+                    string result = "";
+                    double sum = 0.0;
                     int count = 0;
                     for (int i = 0; i < 50; i++)
                     {
-                        string f = getFrequencyData(portBootFeature);
-                        if (!f.Equals(""))
+                        string fre = getFrequencyData(portBootFeature);
+                        if (!fre.Equals(""))
                         {
                             count++;
-                            fre += Convert.ToDouble(f);
+                            sum += Convert.ToDouble(fre);
                             if (count == 3)
                             {
                                 break;
@@ -593,8 +593,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
 
                     // Tag "3" marks a warm-up sample, the mean of its good readings. It is stored in
                     // both normal runs and re-measurements.
-                    detectionService.add(devIdBootFeature, "" + (fre / count), "3");
-                    resultBootFeature.Add("" + (fre / count));
+                    detectionService.add(devIdBootFeature, "" + (sum / count), "3");
+                    resultBootFeature.Add("" + (sum / count));
 
                     if (resultBootFeature.Count == 8)
                     {
@@ -608,8 +608,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                             if ((Convert.ToDouble(s)) < Convert.ToDouble(min) || min.Equals("0.0")) min = s;
                         }
                         // Example: samples 5E-11, 2E-11 and 3E-11 give 5E-11 − 2E-11 = 3E-11.
-                        mResult = "" + (Convert.ToDouble(max) - Convert.ToDouble(min));
-                        detectionItemService.updateDetecStatus(detectionItemId, "", "", mResult, "", "", "", "", "", "");
+                        result = "" + (Convert.ToDouble(max) - Convert.ToDouble(min));
+                        detectionItemService.updateDetecStatus(detectionItemId, "", "", result, "", "", "", "", "", "");
 
 
                         DetectionItem det = detectionItemService.searchById(detectionItemId);
@@ -641,16 +641,16 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
             resultAgeRate = new List<string>();
             portAgeRate = port;
             devIdAgeRate = deviceId;
-            int ts = 0;
+            int dueTime = 0;
                 if (!isStartNow && Convert.ToDateTime(startTime) > DateTime.Now)
                 {
-                    TimeSpan s = new TimeSpan(Convert.ToDateTime(startTime).Ticks - DateTime.Now.Ticks);
-                    ts = (int)Math.Min(s.TotalMilliseconds, int.MaxValue - 200);
+                    TimeSpan delay = new TimeSpan(Convert.ToDateTime(startTime).Ticks - DateTime.Now.Ticks);
+                    dueTime = (int)Math.Min(delay.TotalMilliseconds, int.MaxValue - 200);
                 }
 
                 // Fires every 12 hours. With 15 samples, the first taken at the start, the data
                 // spans 168 hours, which is 7 days.
-                timerAgeRate = new Timer(exeAgeRate, null, ts+100, 43200000); // 12 小时
+                timerAgeRate = new Timer(exeAgeRate, null, dueTime + 100, 43200000); // 12 小时
         }
         
         private void exeAgeRate(object State)
@@ -660,16 +660,16 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                 lock (obj)
                 {
                     LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "开始检测日老化率");
-                    string mResult = "";
-                    double fre = 0.0;
+                    string result = "";
+                    double sum = 0.0;
                     int count = 0;
                     for (int i = 0; i < 50; i++)
                     {
-                        string f = getFrequencyData(portAgeRate);                    
-                        if (!f.Equals(""))
+                        string fre = getFrequencyData(portAgeRate);                    
+                        if (!fre.Equals(""))
                         {
                             count++;
-                            fre += Convert.ToDouble(f);
+                            sum += Convert.ToDouble(fre);
                             if (count == 3)
                             {
                                 break;
@@ -677,23 +677,23 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                         }
                     }
                     // Tag "4" marks an ageing sample, which is the mean of up to three good readings.
-                    detectionService.add(devIdAgeRate, "" + (fre / count), "4");
-                    resultAgeRate.Add("" + (fre / count));
+                    detectionService.add(devIdAgeRate, "" + (sum / count), "4");
+                    resultAgeRate.Add("" + (sum / count));
 
                     if (resultAgeRate.Count == 15)
                     {
 
                         timerAgeRate.Dispose();
-                        double k = 0;
-                        // DriftRate returns the rate and gives a second figure through k. Both are
-                        // stored as "rate,k".
-                        double fresult = FreMath.DriftRate(resultAgeRate, out k);
-                        string kText = k.ToString("F10");
-                        // k is written without an exponent and cut to its first five characters.
+                        double correlation = 0;
+                        // DriftRate returns the rate and the correlation coefficient. Both are stored as
+                        // "rate,correlation".
+                        double driftRate = FreMath.DriftRate(resultAgeRate, out correlation);
+                        string correlationText = correlation.ToString("F10");
+                        // The correlation is written without an exponent and cut to its first five characters.
                         // Example: 0.98765 becomes "0.987", and 1.2E-05 becomes "0.000".
-                        mResult = "" + fresult + "," + (kText.Length > 5 ? kText.Substring(0, 5) : kText);
-                        LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "日老化率检测结果：" + mResult);
-                        detectionItemService.updateDetecStatus(detectionItemId, "", "", "", mResult, "", "", "", "", "");
+                        result = "" + driftRate + "," + (correlationText.Length > 5 ? correlationText.Substring(0, 5) : correlationText);
+                        LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "日老化率检测结果：" + result);
+                        detectionItemService.updateDetecStatus(detectionItemId, "", "", "", result, "", "", "", "", "");
 
 
                         DetectionItem det = detectionItemService.searchById(detectionItemId);
@@ -744,7 +744,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                         // deviceType "1" selects the "$integer fraction" reply format. Any other
                         // value selects a format in which one space-separated field holds an
                         // exponent with "E".
-                        if (ConfigHelper.GetAppConfig("deviceType").ToString().Equals("1"))
+                        if (ConfigHelper.GetAppConfig("deviceType").Equals("1"))
                         {
                             int count = 0;
                             while (count < 5000)
@@ -875,8 +875,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                     {
                         if (i < result.Count)
                         {
-                            dr.Cells[2].Value = result[i].ToString();
-                            detectionService.updateFrequency(Convert.ToInt64(dr.Cells[3].Value), result[i].ToString());
+                            dr.Cells[2].Value = result[i];
+                            detectionService.updateFrequency(Convert.ToInt64(dr.Cells[3].Value), result[i]);
                         }
                         i++;
                     }

@@ -108,15 +108,15 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
 
             portStability = port;
             devIdStability = deviceId;
-            int timer = 0;
+            int dueTime = 0;
 
             if (Convert.ToDateTime(startTime) > DateTime.Now)
             {
-                TimeSpan ts = new TimeSpan(Convert.ToDateTime(startTime).Ticks - DateTime.Now.Ticks);
+                TimeSpan delay = new TimeSpan(Convert.ToDateTime(startTime).Ticks - DateTime.Now.Ticks);
                 // The start delay is capped at int.MaxValue - 200, so adding the 100 or 200 ms
                 // offset below cannot overflow the int due time. A start time in the past gives no
                 // delay.
-                timer = (int)Math.Min(ts.TotalMilliseconds, int.MaxValue - 200);
+                dueTime = (int)Math.Min(delay.TotalMilliseconds, int.MaxValue - 200);
             }
 
             // interval is a comma-separated list. Only the exact tokens "1", "10", "20" and "100"
@@ -127,16 +127,16 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
             foreach (string s in intervals)
             {
                 if (s.Equals("1"))
-                    timerStability1 = new System.Threading.Timer(new TimerCallback(exeStability1), null, timer + 100, 1000);
+                    timerStability1 = new System.Threading.Timer(exeStability1, null, dueTime + 100, 1000);
 
                 if (s.Equals("10"))
-                    timerStability10 = new System.Threading.Timer(new TimerCallback(exeStability10), null, timer + 100, 10000);
+                    timerStability10 = new System.Threading.Timer(exeStability10, null, dueTime + 100, 10000);
 
                 if (s.Equals("20"))
-                    timerStability20 = new System.Threading.Timer(new TimerCallback(exeStability20), null, timer + 100, 20000);
+                    timerStability20 = new System.Threading.Timer(exeStability20, null, dueTime + 100, 20000);
 
                 if (s.Equals("100"))
-                    timerStability100 = new System.Threading.Timer(new TimerCallback(exeStability100), null, timer + 100, 100000);
+                    timerStability100 = new System.Threading.Timer(exeStability100, null, dueTime + 100, 100000);
             }
         }
 
@@ -487,18 +487,18 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                 LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "重新检测准确度");
             }
 
-            int timer = 0;
+            int dueTime = 0;
 
             // endTime is used as the start of the accuracy run. A past time starts it about 200 ms
             // from now.
             if (Convert.ToDateTime(endTime) >= DateTime.Now) 
             {
-                TimeSpan ts = new TimeSpan(Convert.ToDateTime(endTime).Ticks - DateTime.Now.Ticks);
-                timer = (int)Math.Min(ts.TotalMilliseconds, int.MaxValue - 200);
+                TimeSpan delay = new TimeSpan(Convert.ToDateTime(endTime).Ticks - DateTime.Now.Ticks);
+                dueTime = (int)Math.Min(delay.TotalMilliseconds, int.MaxValue - 200);
             }
             // The period is 5 minutes, but the callback disposes the timer on its first run, so
             // accuracy is measured once.
-            timerAccuracy = new System.Threading.Timer(new TimerCallback(exeAccuracy), null, timer + 200, 300000);//5*60*1000=300000
+            timerAccuracy = new System.Threading.Timer(exeAccuracy, null, dueTime + 200, 300000);//5*60*1000=300000
         }
 
         private void exeAccuracy(object State)
@@ -547,7 +547,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                     // to item -1.
                     while (true)
                     {
-                        if (!detectionItemId.Equals(-1L))
+                        if (detectionItemId != -1)
                         {
                             detectionItemService.updateDetecStatus(detectionItemId, "", resAccuracy, "", "", "", "", "", "", "");
                             break;
@@ -594,18 +594,18 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
             resultBootFeature = new List<string>();
             portBootFeature = port;
             devIdBootFeature = deviceId;
-            int timer = 0;
+            int dueTime = 0;
 
             // When isStartNow is set, startTime is ignored and the first sample runs about 100 ms
             // from now.
             if (!isStartNow && Convert.ToDateTime(startTime) >= DateTime.Now)
             {
-                TimeSpan ts = new TimeSpan(Convert.ToDateTime(startTime).Ticks - DateTime.Now.Ticks);
-                timer = (int)Math.Min(ts.TotalMilliseconds, int.MaxValue - 200);
+                TimeSpan delay = new TimeSpan(Convert.ToDateTime(startTime).Ticks - DateTime.Now.Ticks);
+                dueTime = (int)Math.Min(delay.TotalMilliseconds, int.MaxValue - 200);
             }
 
             //1hour =60*60*1000=3600000
-            timerBootFeature = new System.Threading.Timer(new TimerCallback(exeBootFeature), null, timer + 100, 3600000);
+            timerBootFeature = new System.Threading.Timer(exeBootFeature, null, dueTime + 100, 3600000);
         }
 
         private void exeBootFeature(object State)
@@ -618,8 +618,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                     LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "开始检测开机特性");
                     string result = "";
 
-                    double tem = 0;
-                    int num = 0;
+                    double sum = 0;
+                    int count = 0;
                     // Each sample averages up to 3 good readings out of at most 50 attempts, dividing
                     // the sum by their number. The average is stored under item "3".
                     for (int i = 0; i < 50; i++)
@@ -627,16 +627,16 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                         string fre = getFrequencyData(portBootFeature);
                         if (!fre.Equals(""))
                         {
-                            num++;
-                            tem += Convert.ToDouble(fre);
-                            if (num == 3)
+                            count++;
+                            sum += Convert.ToDouble(fre);
+                            if (count == 3)
                             {
                                 break;
                             }
                         }
                     }
-                    detectionService.add(devIdBootFeature, tem / num + "", "3");
-                    resultBootFeature.Add(tem / num + "");
+                    detectionService.add(devIdBootFeature, sum / count + "", "3");
+                    resultBootFeature.Add(sum / count + "");
 
                     if (resultBootFeature.Count == 8)
                     {
@@ -690,16 +690,16 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
             resultAgeRate = new List<string>();
             portAgeRate = port;
             devIdAgeRate = deviceId;
-            int timer = 0;
+            int dueTime = 0;
             // When isStartNow is set, startTime is ignored and the first sample runs about 100 ms
             // from now.
             if (!isStartNow && Convert.ToDateTime(startTime) > DateTime.Now)
             {
-                TimeSpan ts = new TimeSpan(Convert.ToDateTime(startTime).Ticks - DateTime.Now.Ticks);
-                timer = (int)Math.Min(ts.TotalMilliseconds, int.MaxValue - 200);
+                TimeSpan delay = new TimeSpan(Convert.ToDateTime(startTime).Ticks - DateTime.Now.Ticks);
+                dueTime = (int)Math.Min(delay.TotalMilliseconds, int.MaxValue - 200);
             }
             //12 hours=12*60*60*1000 = 43200000
-            timerAgeRate = new System.Threading.Timer(new TimerCallback(exeAgeRate), null, timer + 100, 43200000);
+            timerAgeRate = new System.Threading.Timer(exeAgeRate, null, dueTime + 100, 43200000);
         }
 
         private void exeAgeRate(object State)
@@ -710,8 +710,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                 {
                     LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "开始检测日老化率");
                     string result = "";
-                    double tem = 0;
-                    int num = 0;
+                    double sum = 0;
+                    int count = 0;
                     // Each sample averages up to 3 good readings out of at most 50 attempts, divided
                     // by their number. The average is stored under item "4".
                     for (int i = 0; i < 50; i++)
@@ -719,26 +719,26 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                         string fre = getFrequencyData(portAgeRate);
                         if (!fre.Equals(""))
                         {
-                            num++;
-                            tem += Convert.ToDouble(fre);
-                            if (num == 3)
+                            count++;
+                            sum += Convert.ToDouble(fre);
+                            if (count == 3)
                             {
                                 break;
                             }
                         }
                     }
-                    detectionService.add(devIdAgeRate, tem / num + "", "4");
-                    resultAgeRate.Add(tem / num + "");
+                    detectionService.add(devIdAgeRate, sum / count + "", "4");
+                    resultAgeRate.Add(sum / count + "");
                     if (resultAgeRate.Count == 15)
                     {
                         timerAgeRate.Dispose();
 
-                        double std = 0.0;
-                        double driftRate = FreMath.DriftRate(resultAgeRate, out std);
-                        // The result is stored as "<drift rate>,<std>", with std written without an
-                        // exponent and cut to its first 5 characters.
-                        string stdText = std.ToString("F10");
-                        result = driftRate + "," + (stdText.Length > 5 ? stdText.Substring(0, 5) : stdText);
+                        double correlation = 0.0;
+                        double driftRate = FreMath.DriftRate(resultAgeRate, out correlation);
+                        // The result is stored as "<drift rate>,<correlation>", with the correlation written
+                        // without an exponent and cut to its first 5 characters.
+                        string correlationText = correlation.ToString("F10");
+                        result = driftRate + "," + (correlationText.Length > 5 ? correlationText.Substring(0, 5) : correlationText);
                         LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "日老化率检测结果：" + result);
                         detectionItemService.updateDetecStatus(detectionItemId, "", "", "", result, "", "", "", "", "");
 
@@ -794,7 +794,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                         // The deviceType setting chooses which counter reply format is parsed. "1"
                         // is the "$"-prefixed two-field format. Any other value is the format
                         // where the value is the token containing "E".
-                        if (ConfigHelper.GetAppConfig("deviceType").ToString().Equals("1"))
+                        if (ConfigHelper.GetAppConfig("deviceType").Equals("1"))
                         {
                             int timeOut = 0;
                             LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "开始获取测量值1");
@@ -924,7 +924,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
             result = new List<string>(result);
             // The grid is updated from a new background thread, so the timer callback does not
             // wait for it; the rows are written on the grid's UI thread while the view is shown.
-            new Thread(new ThreadStart(() => {
+            new Thread(() => {
                 MethodInvoker update = () => {
                     int i = 0;
                     LogHelper.WriteErrorLog(MethodBase.GetCurrentMethod().DeclaringType, "DetailDlg.dataGridView.Rows：" + DetailDlg.dataGridView.Rows);
@@ -933,8 +933,8 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                     {
                         if (i < result.Count)
                         {
-                            dr.Cells[2].Value = result[i] + "";
-                            detectionService.updateFrequency(Convert.ToInt64(dr.Cells[3].Value), result[i] + "");
+                            dr.Cells[2].Value = result[i];
+                            detectionService.updateFrequency(Convert.ToInt64(dr.Cells[3].Value), result[i]);
                         }
                         i++;
                     }
@@ -942,8 +942,7 @@ namespace Raldeza.Renvovio.RbFreqStandMeasure.tools
                     DetailDlg.label_redetecting.Visible = false;
                 };
                 if (DetailDlg.dataGridView.IsHandleCreated) DetailDlg.dataGridView.Invoke(update); else update();
-                return;
-            })).Start();      
+            }).Start();
         }
 
         /// <summary>
